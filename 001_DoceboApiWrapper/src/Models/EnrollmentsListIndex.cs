@@ -1,0 +1,34 @@
+namespace DoceboApiWrapper.Models
+{
+    public class EnrollmentsListIndexRequest : IRequestModel
+    {
+        public string status { get; set; }
+        public string type { get; set; }
+
+        /// <summary>
+        /// Builds a query string from the filters that are set. Each part gets a leading ampersand
+        /// and the first one is cut off at the end. With status "a" and type "b" the result is
+        /// "status=a&amp;type=b", and with neither set it is empty. Values are not URL-encoded.
+        /// </summary>
+        public string GetPostData()
+        {
+            string tmpString = string.Empty;
+            if (!string.IsNullOrWhiteSpace(status))
+                tmpString += "&status=" + status;
+
+            if (!string.IsNullOrWhiteSpace(type))
+                tmpString += "&type=" + type;
+
+            // Drops the leading ampersand only when at least one filter was added, so an empty
+            // result never reaches Substring.
+            if (!string.IsNullOrWhiteSpace(tmpString))
+                tmpString = tmpString.Substring(1);
+
+            return tmpString;
+        }
+    }
+
+    public class EnrollmentsListIndexResponse
+    {
+    }
+}

@@ -1,0 +1,22 @@
+using Pelnelix.Lib.PortalApi.Responses;
+using System;
+using System.Collections.Generic;
+
+namespace Pelnelix.Lib.PortalApi.EArgs
+{
+    /// <summary>
+    /// Result starts as an empty list, but the async caller always sets it, to null when the lookup
+    /// fails.
+    /// </summary>
+    public class MatchCompanyByVatNumberCompletedEventArgs : EventArgs
+    {
+        public List<CustomerBaseInfo> Result { get; set; }
+        public Exception Error { get; set; }
+
+        public MatchCompanyByVatNumberCompletedEventArgs()
+        {
+            Result = new List<CustomerBaseInfo>();
+            Error = null;
+        }
+    }
+}

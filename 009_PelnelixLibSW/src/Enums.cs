@@ -1,0 +1,25 @@
+using Pelnelix.Lib.SW.Objects;
+using SolidWorks.Interop.sldworks;
+using SolidWorks.Interop.swconst;
+
+namespace Pelnelix.Lib.SW
+{
+    public static class Enums
+    {
+        /// <summary>
+        /// Numeric values are fixed explicitly; code that stores or compares them as ints relies on
+        /// 0 and 1.
+        /// </summary>
+        public enum MassPropertiesAccuracy
+        {
+            AsIs = 0,
+            Default = 1,
+            /// <summary>
+            /// Maximum shares the value 1 with Default, so the two are equal and ToString on the
+            /// value may return either name.
+            /// </summary>
+            Maximum = Default
+        }
+
+    }
+}

@@ -1,0 +1,13 @@
+namespace SWSuite.ExportNeutralComponent.Utility
+{
+    /// <summary>
+    /// Values are explicit and non-contiguous, so persisted numbers must keep these exact values.
+    /// </summary>
+    public enum ExportStatus
+    {
+        InProgress = 0,
+        Done = 2,
+        DoneWithErrors = 4,
+        ExportNotNeeded = 5
+    }
+}
