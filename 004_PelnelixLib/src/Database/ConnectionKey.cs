@@ -304,7 +304,7 @@ namespace Pelnelix.Lib.Database
             else
                 DS = new DataSet();
 
-            if (File.Exists(fullPath))
+            if (System.IO.File.Exists(fullPath))
             {
                 DS.ReadXml(fullPath);
 
@@ -352,4 +352,19 @@ namespace Pelnelix.Lib.Database
         #endregion
     }
 
+}
+
+namespace Pelnelix.Lib.Database
+{
+    /// <summary>
+    /// Kind of data source of a connection key
+    /// </summary>
+    public enum TypeDBConnectionKey
+    {
+        UNKNOWN,
+        SQL,
+        ORACLE,
+        ACCESS,
+        DB2
+    }
 }

@@ -334,3 +334,11 @@ namespace Pelnelix.Lib.Extensions
         }
     }
 }
+
+namespace Pelnelix.Lib.Extensions
+{
+    /// <summary>
+    /// Compares an element with the sought value: negative when the element sorts before it, zero on a match.
+    /// </summary>
+    public delegate int BinarySearchPredicateDelegate<T>(T item);
+}

@@ -1,5 +1,5 @@
 using Pelnelix.Lib.BaseClasses;
-using Pelnelix.Lib.BaseClasses.FieldMapping;
+using static Pelnelix.Lib.BaseClasses.FieldMapping;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -7,7 +7,7 @@ using System.Text;
 using System.Data;
 using System.Globalization;
 using Pelnelix.Lib.BaseClasses;
-using Pelnelix.Lib.BaseClasses.FieldMapping;
+using static Pelnelix.Lib.BaseClasses.FieldMapping;
 
 namespace Pelnelix.Lib.File
 {

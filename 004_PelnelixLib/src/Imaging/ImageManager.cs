@@ -560,3 +560,17 @@ namespace Pelnelix.Lib.Imaging
         }
     }
 }
+
+namespace Pelnelix.Lib.Imaging
+{
+    /// <summary>
+    /// Which sides of a source image exceed the destination size
+    /// </summary>
+    public enum AdjustmentType
+    {
+        None,
+        Width,
+        Height,
+        Both
+    }
+}

@@ -130,7 +130,7 @@ namespace Pelnelix.Lib.Imaging
             try
             {
                 //Retreive from register
-                RegistryKey _mainReg = Registry.ClassesRoot;
+                RegistryKey _mainReg = Microsoft.Win32.Registry.ClassesRoot;
                 string[] _subKeysName = _mainReg.GetSubKeyNames();
 
                 //Create hasttable

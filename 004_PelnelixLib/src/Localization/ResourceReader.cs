@@ -189,7 +189,7 @@ namespace Pelnelix.Lib.Localization
         private void GenerateCSharpClasses(string nameSpace, string className, string fileFullPath, Language lang)
         {
             // File.CreateText overwrites an existing file at this path.
-            using (StreamWriter sw = File.CreateText(fileFullPath))
+            using (StreamWriter sw = System.IO.File.CreateText(fileFullPath))
             {
                 sw.WriteLine("using System;");
                 sw.WriteLine("using System.Collections.Generic;");
@@ -416,7 +416,7 @@ namespace Pelnelix.Lib.Localization
 
         private void GenerateVBNetClasses(string nameSpace, string className, string fileFullPath, Language lang)
         {
-            using (StreamWriter sw = File.CreateText(fileFullPath))
+            using (StreamWriter sw = System.IO.File.CreateText(fileFullPath))
             {
                 sw.WriteLine("Imports System");
                 sw.WriteLine("Imports System.Collections.Generic");
@@ -576,5 +576,17 @@ namespace Pelnelix.Lib.Localization
             }
             sw.WriteLine("\tEnd Class");
         }
+    }
+}
+
+namespace Pelnelix.Lib.Localization
+{
+    /// <summary>
+    /// Language of the generated classes
+    /// </summary>
+    public enum Language
+    {
+        CSharp,
+        VBNet
     }
 }

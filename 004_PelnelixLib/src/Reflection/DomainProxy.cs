@@ -256,7 +256,7 @@ namespace Pelnelix.Lib.Reflection
             // no-op.
             if (string.IsNullOrEmpty(assemblyFullPath))
                 throw new ArgumentNullException("assemblyFullPath");
-            if(!File.Exists(assemblyFullPath))
+            if(!System.IO.File.Exists(assemblyFullPath))
                 throw new FileNotFoundException(string.Format("Assembly non trovato nel percorso specificato: '{0}'", assemblyFullPath));
 
             // Upper-cased before both lookup and storage so keys match those used by the lookup

@@ -15,7 +15,7 @@ namespace Pelnelix.Lib.Reflection
             string asmPath = asm.Location;
             // Location may point to a shadow copy that no longer exists; then the path comes from
             // this library's CodeBase, not from t's assembly.
-            if (!File.Exists(asmPath)) //quando c'è shadow copy e si è in un domain proxy appdomain asmPath punta alla dll copiata del'ombra quindi al file inesistente
+            if (!System.IO.File.Exists(asmPath)) //quando c'è shadow copy e si è in un domain proxy appdomain asmPath punta alla dll copiata del'ombra quindi al file inesistente
             {
                 var codeBase = Assembly.GetExecutingAssembly().CodeBase;
                 UriBuilder uri = new UriBuilder(codeBase);

@@ -12,7 +12,7 @@ namespace Pelnelix.Lib.Serialization
         public static T Deserialize<T>(string fullFileName) where T:new()
         {
             T obj = default(T);
-            if (File.Exists(fullFileName))
+            if (System.IO.File.Exists(fullFileName))
             {
                 using (var fs = new FileStream(fullFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
@@ -30,9 +30,9 @@ namespace Pelnelix.Lib.Serialization
         public static T Deserialize<T>(string fullFileName, System.Text.Encoding encoding) where T : new()
         {
             T obj = default(T);
-            if (File.Exists(fullFileName))
+            if (System.IO.File.Exists(fullFileName))
             {
-                using (StringReader sr = new StringReader(File.ReadAllText(fullFileName, encoding)))
+                using (StringReader sr = new StringReader(System.IO.File.ReadAllText(fullFileName, encoding)))
                 using (XmlTextReader reader = new XmlTextReader(sr))
                 {
                     // DTDs and external entities referenced by the file are not resolved.

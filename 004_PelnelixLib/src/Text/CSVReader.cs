@@ -153,7 +153,7 @@ namespace Pelnelix.Lib.Text
             CSVFile file = new CSVFile();
             // FileShare.Read lets others read the file meanwhile. The open fails if another
             // process holds it for writing.
-            using (var fs = File.Open(fullPath, FileMode.Open, FileAccess.Read, FileShare.Read))
+            using (var fs = System.IO.File.Open(fullPath, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (var reader = new StreamReader(fs, DefaultEncoding))
             {
                 int j = 0;

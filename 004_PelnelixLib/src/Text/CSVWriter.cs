@@ -20,8 +20,8 @@ namespace Pelnelix.Lib.Text {
 
         public void WriteFile(string fullPath, CSVFile csvFile, bool append) {
             Stream m_openfile = null;
-            if (append) m_openfile = File.Open(fullPath, FileMode.Append);
-            else m_openfile = File.Create(fullPath);
+            if (append) m_openfile = System.IO.File.Open(fullPath, FileMode.Append);
+            else m_openfile = System.IO.File.Create(fullPath);
             this.WriteFile(m_openfile, csvFile);
             m_openfile.Flush();
             m_openfile.Close();
@@ -105,8 +105,8 @@ namespace Pelnelix.Lib.Text {
         /// <param name="culture">Culture used to format values</param>
         public void WriteFile<T>(String fullPath, List<T> rows, bool append, bool writeHeader = true, IFormatProvider culture = null) where T : new() {
             Stream m_openfile = null;
-            if (append) m_openfile = File.Open(fullPath, FileMode.Append);
-            else m_openfile = File.Create(fullPath);
+            if (append) m_openfile = System.IO.File.Open(fullPath, FileMode.Append);
+            else m_openfile = System.IO.File.Create(fullPath);
             this.WriteFile<T>(m_openfile, rows, writeHeader, culture);
             m_openfile.Flush();
             m_openfile.Close();

@@ -25,7 +25,7 @@ namespace Pelnelix.Lib.WindowsFormsExtensions
             x = y = w = h = 0;
             try
             {
-                rk = Registry.CurrentUser.OpenSubKey(keyPath, false);
+                rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(keyPath, false);
                 if (rk != null)
                 {
                     fWS = (FormWindowState) rk.GetValue("WindowState", Convert.ToInt32(form.WindowState));
@@ -70,7 +70,7 @@ namespace Pelnelix.Lib.WindowsFormsExtensions
                 // A minimized form is restored before saving, so the next load never starts
                 // minimized.
                 if (form.WindowState == FormWindowState.Minimized) form.WindowState = FormWindowState.Normal;
-                rk = Registry.CurrentUser.CreateSubKey(keyPath);
+                rk = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(keyPath);
                 if (rk != null)
                 {
                     rk.SetValue("WindowState", Convert.ToInt32(form.WindowState));
