@@ -474,6 +474,7 @@ namespace Pelnelix.Lib.Database
           if (toIdx.HasValue && this.ElaboratesNotMappedFields)
           {
             fm.ToFieldIndex = toIdx.Value;
+            fm.ToFieldName = datatable.Columns[toIdx.Value].ColumnName;
           }
           else
           {
@@ -540,8 +541,7 @@ namespace Pelnelix.Lib.Database
           // Key columns are looked up by FromFieldName, so a key mapped only by source index has
           // no name to find here.
           Boolean isStringExpression = rowFrom.Table.Columns[keyToFrom.FromFieldName].DataType == typeof(String) || rowFrom.Table.Columns[keyToFrom.FromFieldName].DataType == typeof(DateTime);
-          if (isStringExpression)
-            pre = "'";
+          pre = isStringExpression ? "'" : "";
           String val = "";
           if (!(rowFrom[keyToFrom.FromFieldName] is DBNull))
           {

@@ -562,6 +562,7 @@ namespace Pelnelix.Lib.File
                 : base(fromFieldName)
             {
                 this.FillingCharacter = ' ';
+                this.IntegerPartFillingChar = this.DecimalPartFillingChar = '0';
             }
 
             /// <summary>
@@ -571,6 +572,7 @@ namespace Pelnelix.Lib.File
                 : base(fromFieldIndex)
             {
                 this.FillingCharacter = ' ';
+                this.IntegerPartFillingChar = this.DecimalPartFillingChar = '0';
             }
 
             /// <summary>

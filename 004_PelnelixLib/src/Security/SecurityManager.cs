@@ -89,7 +89,7 @@ namespace Pelnelix.Lib.Security
 			MemoryStream ms = new MemoryStream(sourceArray);
 			CryptoStream cs = new CryptoStream(ms, PrepareRijndaelAlg(iv, key).CreateDecryptor(), CryptoStreamMode.Read);
 			byte[] data = new byte[sourceArray.Length - 1];
-			cs.Read(data, 0, data.Length);
+			Array.Resize(ref data, cs.Read(data, 0, data.Length));
 			cs.Close();
 			ms.Close();
 			return data;

@@ -67,7 +67,7 @@ namespace Pelnelix.Lib.Text
                         {
                             RawValue = line.Substring(start, stop - start)
                         });
-                        parser.SkipText(Separator);
+                        parser.SkipText(Separator.Length);
                         // A separator at the very end adds an empty last cell, so "a;b;" with ";"
                         // gives three cells.
                         if (parser.Start == parser.Stop)

@@ -32,9 +32,9 @@ namespace Pelnelix.Lib.Text {
         public void WriteFile(Stream stream, CSVFile csvFile) {
             TextWriter tw = new StreamWriter(stream, this.DefaultEncoding);
             foreach (CSVRow csvRow in csvFile.Rows.OrderBy(x => x.RowNumber)) {
-                String line = string.Empty;
+                String line = null;
                 foreach (CSVCell csvCell in csvRow.Cells) {
-                    if (!string.IsNullOrEmpty(line)) line += this.Separator;
+                    if (line != null) line += this.Separator;
                     line += this.ParsedCell(csvCell.RawValue);
                 }
                 tw.WriteLine(line);
@@ -73,7 +73,7 @@ namespace Pelnelix.Lib.Text {
                 tw.WriteLine(header);
             }
             foreach (T row in rows) {
-                String line = string.Empty;
+                String line = null;
                 foreach (Tuple<PropertyInfo, CSVFieldMemberAttribute> property in properties) {
                     Object value = property.Item1.GetValue(row, null);
                     String sValue = string.Empty;
@@ -85,7 +85,7 @@ namespace Pelnelix.Lib.Text {
                     catch {
                         sValue = string.Empty;
                     }
-                    if (!string.IsNullOrEmpty(line)) line += this.Separator;
+                    if (line != null) line += this.Separator;
                     line += this.ParsedCell(sValue);
                 }
                 tw.WriteLine(line);

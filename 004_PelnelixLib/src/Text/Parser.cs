@@ -480,7 +480,7 @@ namespace Pelnelix.Lib.Text {
                 Int32 savedStart = _Start;
                 while (FindChar(s[0], ignoreCase)) {
                     Int32 linepos = _Start;
-                    if (SkipText(s, ignoreCase)) {
+                    if (_Start <= _Stop - s.Length && String.Compare(s, _Text.Substring(_Start, s.Length), ignoreCase) == 0) {
                         ret = linepos;
                         break;
                     }

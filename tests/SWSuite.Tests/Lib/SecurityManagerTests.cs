@@ -1,3 +1,4 @@
+using System.Text;
 using Pelnelix.Lib.Security;
 using Xunit;
 
@@ -9,6 +10,14 @@ namespace SWSuite.Tests.Lib
         public void EncryptedTextDecryptsBack()
         {
             Assert.Equal("abc", SecurityManager.DecryptString(SecurityManager.EncryptString("abc")));
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", SecurityManager.MD5Hash("abc"));
+        }
+
+        [Fact]
+        public void DecryptedBytesHaveThePlainLength()
+        {
+            byte[] plain = Encoding.ASCII.GetBytes("hello");
+            Assert.Equal(plain, SecurityManager.DecryptByteArray(SecurityManager.EncryptByteArray(plain)));
         }
     }
 }
