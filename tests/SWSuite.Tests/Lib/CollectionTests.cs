@@ -28,6 +28,10 @@ namespace SWSuite.Tests.Lib
             var desc = SortedDescObservableCollection<int>.FromObservableCollection(new ObservableCollection<int> { 2, 9, 5 });
             desc.Add(7);
             Assert.Equal(new[] { 9, 7, 5, 2 }, desc);
+
+            ObservableCollection<int> plain = new[] { 2 }.ToObservableCollection();
+            plain.AddRange(new[] { 9, 1 });
+            Assert.Equal(new[] { 2, 9, 1 }, plain);
         }
 
         [Fact]

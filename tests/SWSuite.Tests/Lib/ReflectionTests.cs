@@ -13,7 +13,10 @@ namespace SWSuite.Tests.Lib
         {
             string path = ReflectionUtility.GetAssemblyFullPath(typeof(SecurityManager));
             Assert.Equal("Pelnelix.Lib.dll", Path.GetFileName(path));
-            Assert.Equal(typeof(SecurityManager).Assembly.GetName().Version, ReflectionUtility.GetAssemblyVersion(typeof(SecurityManager)));
+            Assert.Equal(new Version(1, 0, 0, 0), ReflectionUtility.GetAssemblyVersion(typeof(SecurityManager)));
+            Assert.Equal("0001.00.00.0", ReflectionUtility.GetAssemblyVersionString(typeof(SecurityManager)));
+            Assert.Equal(10000, ReflectionUtility.GetAssemblyVersionInt(typeof(SecurityManager), true, false));
+            Assert.Equal(DateTime.MinValue, ReflectionUtility.GetAssemblyVersionDate(typeof(SecurityManager)));
 
             using (var manager = new DomainProxyManager<DomainProxy>("SWSuiteTestsDomain"))
             {
