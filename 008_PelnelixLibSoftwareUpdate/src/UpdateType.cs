@@ -8,6 +8,10 @@ namespace Pelnelix.Lib.SoftwareUpdate
         ClassicSetup = 0x01,
         ZipFile = 0x02,
         SolidWorksAddInZip = 0x03,
-        SolidWorksPDMAddInZip = 0x04
+        SolidWorksPDMAddInZip = 0x04,
+        /// <summary>
+        /// The full setup program alone (enUpdateType.ClassicSetup), which Archive Commander downloads and starts.
+        /// </summary>
+        FullOnly = ClassicSetup
     }
 }

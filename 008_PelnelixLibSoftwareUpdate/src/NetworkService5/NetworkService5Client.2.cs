@@ -2,8 +2,6 @@ namespace Pelnelix.Lib.SoftwareUpdate.NetworkService5 {
     using System;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class NetworkService5Client : System.ServiceModel.ClientBase<INetworkService5>, INetworkService5 {
         public void GetCompanyHintAsync(string term, object userState) {
             if ((this.onBeginGetCompanyHintDelegate == null)) {
