@@ -81,7 +81,8 @@ namespace Pelnelix.Lib.SoftwareUpdate
             }
             catch (Exception ex)
             {
-                System.IO.File.Delete(part);
+                if (System.IO.File.Exists(part))
+                    System.IO.File.Delete(part);
                 DownloadError?.Invoke(this, new DownloadErrorArgs(ex));
                 return;
             }
