@@ -75,15 +75,15 @@ namespace SWSuite.AddinLoader
                 string[] commands = fileInstallation.ReadToEnd().Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                 BatchModeExecution
                 (
-                    commands.Select(x => x.Trim()).ToList()
+                    commands.Select(x => x.Trim()).Where(x => x.Length > 0).ToList()
                 );
             }
         }
 
 
         /// <summary>
-        /// Outside SOLIDWORKS the loader's own assembly location is used for all three path fields,
-        /// since no executable path is available here.
+        /// Outside SOLIDWORKS the loader's own folder stands for the executable's folder, since no
+        /// executable path is available here.
         /// </summary>
         private void BatchModeExecution(List<string> files)
         {
@@ -97,7 +97,7 @@ namespace SWSuite.AddinLoader
                 AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
 
                 _LoaderFullPath = Assembly.GetExecutingAssembly().Location;
-                _LoaderPath = _LoaderFullPath;
+                _LoaderPath = Path.GetDirectoryName(_LoaderFullPath);
                 _SWExePath = _LoaderPath;
                 
 
@@ -2904,11 +2904,65 @@ namespace SWSuite.AddinLoader
         #endregion
 
         /// <summary>
+        /// Called by SOLIDWORKS when it loads the add-in: finds the suite, loads it in its own
+        /// domain as BatchModeExecution does and connects it to the application. Returns false
+        /// when no add-in could be loaded.
+        /// </summary>
+        public bool ConnectToSW(object ThisSW, int Cookie)
+        {
+            SwApp = (SldWorks)ThisSW;
+            this.Cookie = Cookie;
+            try
+            {
+                AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
+
+                _LoaderFullPath = Assembly.GetExecutingAssembly().Location;
+                _LoaderPath = Path.GetDirectoryName(_LoaderFullPath);
+                _SWExePath = AppDomain.CurrentDomain.BaseDirectory;
+
+                AddinSearcher searcher = new AddinSearcher();
+
+                string addinFullPath = searcher.SearchAddinByPath();
+
+                if (string.IsNullOrWhiteSpace(addinFullPath))
+                {
+                    throw new Exception("Addin non trovato");
+                }
+                try
+                {
+                    CreateSeparatedAppDomain(addinFullPath);
+                    _Proxy.Connect(SwApp, Cookie);
+                }
+                catch (Exception ex)
+                {
+                    Trace.WriteLine(ex.ToString());
+                    _Proxy = null;
+                    _AddinFullPath = null;
+                    _AddinPath = null;
+                    if (_RemoteDomain != null)
+                        AppDomain.Unload(_RemoteDomain);
+                    addinFullPath = searcher.SearchNativeAddinByPath();
+                    CreateSeparatedAppDomain(addinFullPath);
+                    _Proxy.Connect(SwApp, Cookie);
+                }
+                SwApp.OnIdleNotify += SwApp_OnIdleNotify;
+                return true;
+            }
+            catch (Exception error)
+            {
+                Trace.WriteLine(error.ToString());
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Each step is guarded separately so a failing disconnect still lets the domain unload.
         /// The method always reports success to SOLIDWORKS.
         /// </summary>
         public bool DisconnectFromSW()
         {
+            if (SwApp != null)
+                SwApp.OnIdleNotify -= SwApp_OnIdleNotify;
             try
             {
                 if (_Proxy != null)

@@ -181,9 +181,8 @@ namespace SWSuite.AddinLoader.Utility
             using (var md5 = System.Security.Cryptography.MD5.Create())
             using (var stream = File.OpenRead(filename))
                 retVal = md5.ComputeHash(stream);
-            // The MD5 bytes are turned into a string only to compare them for equality. Both sides
-            // use the same encoding, so equal hashes give equal strings.
-            return (retVal != null)?Encoding.Default.GetString(retVal):null;
+            // The MD5 bytes are turned into a string only to compare them for equality.
+            return (retVal != null)?BitConverter.ToString(retVal):null;
         }
         /// <summary>
         /// Metodo per verificare se esiste un Addin valido e impostarne il suo path
