@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using SWSuite.AddinLoader;
 
 namespace SWSuite.ExplorerShellExecution
@@ -14,6 +15,8 @@ namespace SWSuite.ExplorerShellExecution
         {
             if (args.Length == 2 && args[0] == "-execute")
             {
+                // The loader reports through Trace: show it on the console.
+                Trace.Listeners.Add(new ConsoleTraceListener());
                 new EntryPoint().BatchModeExecution(args[1]);
                 return 0;
             }
