@@ -23,8 +23,8 @@ namespace Pelnelix.Lib.SW {
 
             // The following code snippet works for 2007/2008/2009/2010/2011/2012 SP3.0
             // Under Win7 64 bit OS, the registry can be located under the following folder:
-            key = Convert.ToString(Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\SolidWorks\Licenses\Serial Numbers", "SolidWorks", "")); ;
-            // Registry.GetValue returns null when the key is missing, and Convert.ToString turns
+            key = Convert.ToString(Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\SolidWorks\Licenses\Serial Numbers", "SolidWorks", "")); ;
+            // Microsoft.Win32.Registry.GetValue returns null when the key is missing, and Convert.ToString turns
             // that into an empty string, so one emptiness check covers both a missing key and a
             // missing value.
             if (!string.IsNullOrEmpty(key)) {
@@ -35,7 +35,7 @@ namespace Pelnelix.Lib.SW {
             }
             else {
                 // Under Win7 64 bit OS, the registry can be located under the following folder:
-                key = Convert.ToString(Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\SolidWorks\Security", "Serial Number", ""));
+                key = Convert.ToString(Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\SolidWorks\Security", "Serial Number", ""));
 
                 // SP3.1 introduces the space character into the registry data. You need to remove them before use
                 if (!string.IsNullOrEmpty(key)) {
@@ -58,10 +58,10 @@ namespace Pelnelix.Lib.SW {
 
             // The default value of the ProgID's CLSID key holds the class GUID that is used to
             // look up the versioned ProgID below.
-            var v = Registry.GetValue(@"HKEY_CLASSES_ROOT\SldWorks.Application\CLSID", "", "") as string;
+            var v = Microsoft.Win32.Registry.GetValue(@"HKEY_CLASSES_ROOT\SldWorks.Application\CLSID", "", "") as string;
 
             if (!string.IsNullOrEmpty(v)) {
-                var v2 = Registry.GetValue($@"HKEY_CLASSES_ROOT\CLSID\{v}\ProgID", "", "") as string;
+                var v2 = Microsoft.Win32.Registry.GetValue($@"HKEY_CLASSES_ROOT\CLSID\{v}\ProgID", "", "") as string;
 
                 if (!string.IsNullOrEmpty(v2)) {
                     // Only the text after the last dot is used, so a ProgID such as
@@ -92,12 +92,12 @@ namespace Pelnelix.Lib.SW {
         public static string GetSolidWorksYearVersion() {
             string year_str = "";
 
-            var v0 = Registry.GetValue(@"HKEY_CLASSES_ROOT\SldWorks.Application\CLSID", "", "") as string;
+            var v0 = Microsoft.Win32.Registry.GetValue(@"HKEY_CLASSES_ROOT\SldWorks.Application\CLSID", "", "") as string;
 
             if (!string.IsNullOrEmpty(v0) ) {
                 // This reads the default value of the CLSID key, which is the class description,
                 // and the year is taken from the digits in that text.
-                var v1 = Registry.GetValue($"HKEY_CLASSES_ROOT\\CLSID\\{v0}", "", "") as string;
+                var v1 = Microsoft.Win32.Registry.GetValue($"HKEY_CLASSES_ROOT\\CLSID\\{v0}", "", "") as string;
 
                 if (!string.IsNullOrEmpty(v1)) {
                     string str = "";
@@ -143,7 +143,7 @@ namespace Pelnelix.Lib.SW {
 			    paths = new List<string>();
 			    // The key path is built from the year string, so a wrong year read from the
 			    // registry points this lookup at a key that does not exist.
-			    var v0 = Registry.GetValue($"HKEY_CURRENT_USER\\Software\\SolidWorks\\SOLIDWORKS {yearVer}\\ExtReferences", "Material Database Folders", "") as string;
+			    var v0 = Microsoft.Win32.Registry.GetValue($"HKEY_CURRENT_USER\\Software\\SolidWorks\\SOLIDWORKS {yearVer}\\ExtReferences", "Material Database Folders", "") as string;
 
 			    if (!string.IsNullOrEmpty(v0))				
 				    paths.AddRange(v0.Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries));
@@ -412,7 +412,7 @@ namespace Pelnelix.Lib.SW {
             // "Solidworks 2019".
             string journalFile_path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), $@"SolidWorks\Solidworks {swVer}", "swxJRNL.BAK");
 
-            if (File.Exists(journalFile_path)) {
+            if (System.IO.File.Exists(journalFile_path)) {
                 string recoverDir_path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"SolidWorks\CXPA");
 
                 if (Directory.Exists(recoverDir_path)) {
@@ -425,10 +425,10 @@ namespace Pelnelix.Lib.SW {
                         //Only backup if the latest crash zip is not present
                         string journal_bak_location = Path.ChangeExtension(zip, "swj");
 
-                        if (!File.Exists(journal_bak_location)) {
+                        if (!System.IO.File.Exists(journal_bak_location)) {
                             // Overwrite is false, and the existence check above means an earlier
                             // backup is never replaced.
-                            File.Copy(journalFile_path, journal_bak_location, false);
+                            System.IO.File.Copy(journalFile_path, journal_bak_location, false);
                         }
                     }
                 }

@@ -25,6 +25,20 @@ namespace Pelnelix.Lib.SW.EventHandling
             Parent = doc;
         }
 
+        // Attribuisce gli eventi alla View.
+        public void AttachEventHandlers()
+        {
+            View.DestroyNotify2 += OnDestroy;
+            View.RepaintNotify += OnRepaint;
+        }
+
+        // Dissocia gli eventi dalla View.
+        public void DetachEventHandlers()
+        {
+            View.DestroyNotify2 -= OnDestroy;
+            View.RepaintNotify -= OnRepaint;
+        }
+
         // Il metodo di distruzione della View è ancora implementata con 
         // l'interfaccia RCW e non con la dispatch.
         public Int32 OnDestroy(Int32 destroyType)

@@ -1,5 +1,4 @@
 using Pelnelix.Lib.SW;
-using Pelnelix.Utils;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 using System;

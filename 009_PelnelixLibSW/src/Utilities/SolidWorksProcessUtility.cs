@@ -59,7 +59,7 @@ namespace Pelnelix.Lib.SW.Utilities
             if (SolidWorksVersions.Contains(specificVersion))
             {
                 string exePath = GetExePathOfSolidworksSpacificVersion(specificVersion);
-                if (File.Exists(exePath)) { resp = exePath; }
+                if (System.IO.File.Exists(exePath)) { resp = exePath; }
             }
 
             // The requested version is missing or its exe is gone, so fall back to the newest
@@ -69,7 +69,7 @@ namespace Pelnelix.Lib.SW.Utilities
                 foreach (int currentVersion in SolidWorksVersions)
                 {
                     string exePath = GetExePathOfSolidworksSpacificVersion(currentVersion);
-                    if (File.Exists(exePath)) { resp = exePath; break; }
+                    if (System.IO.File.Exists(exePath)) { resp = exePath; break; }
                 }
             }
 
@@ -96,7 +96,7 @@ namespace Pelnelix.Lib.SW.Utilities
                 { break; }
 
                 string exePath = GetExePathOfSolidworksSpacificVersion(currentVersion);
-                if (File.Exists(exePath)) { resp = exePath; break; }
+                if (System.IO.File.Exists(exePath)) { resp = exePath; break; }
             }
 
             return resp;
@@ -129,7 +129,7 @@ namespace Pelnelix.Lib.SW.Utilities
                             string exePath = GetExePathOfSolidworksSpacificVersion(intversion);
                             if (!string.IsNullOrWhiteSpace(exePath))
                             {
-                                if (File.Exists(exePath))
+                                if (System.IO.File.Exists(exePath))
                                 {
                                     resp.Add(intversion);
                                 }
@@ -286,7 +286,7 @@ namespace Pelnelix.Lib.SW.Utilities
                         {
                             path = path.Substring(8);
                             path = path.Replace("/", @"\");
-                            if (File.Exists(path))
+                            if (System.IO.File.Exists(path))
                             {
                                 resp = path;
                             }
