@@ -61,11 +61,11 @@ namespace Pelnelix.Lib.DM
             {
                 // Finds the installed server by ProgID and then by CLSID, and reads its file
                 // version; registry and file errors all give null.
-                string swDocMgrCLSID = Registry.GetValue(@"HKEY_CLASSES_ROOT\SwDocumentMgr.SwDMClassFactory\CLSID", "", "") as string;
+                string swDocMgrCLSID = Microsoft.Win32.Registry.GetValue(@"HKEY_CLASSES_ROOT\SwDocumentMgr.SwDMClassFactory\CLSID", "", "") as string;
                 if (!string.IsNullOrEmpty(swDocMgrCLSID))
                 {
-                    string swDocMgrInstallerFile = Registry.GetValue($@"HKEY_CLASSES_ROOT\CLSID\{swDocMgrCLSID}\InprocServer32", "", "") as string;
-                    if (!string.IsNullOrEmpty(swDocMgrInstallerFile) && File.Exists(swDocMgrInstallerFile))
+                    string swDocMgrInstallerFile = Microsoft.Win32.Registry.GetValue($@"HKEY_CLASSES_ROOT\CLSID\{swDocMgrCLSID}\InprocServer32", "", "") as string;
+                    if (!string.IsNullOrEmpty(swDocMgrInstallerFile) && System.IO.File.Exists(swDocMgrInstallerFile))
                         ret = FileVersionInfo.GetVersionInfo(swDocMgrInstallerFile);
                 }
             }

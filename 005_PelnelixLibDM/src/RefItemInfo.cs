@@ -215,7 +215,7 @@ namespace Pelnelix.Lib.DM
                         // Only a drawing with the same base name in the same folder is picked up;
                         // it becomes a parent of this node and a top parent itself.
                         string drwPath = Path.ChangeExtension(RefFileName, ".slddrw");
-                        if (File.Exists(drwPath))
+                        if (System.IO.File.Exists(drwPath))
                         {
                             RefItemInfo child = this.AddParent(drwPath, "", SwDmReferenceStatus.swDmReferenceStatus_None, 0);
                             child.IsTopParent = true;
@@ -257,18 +257,18 @@ namespace Pelnelix.Lib.DM
                 string sourcePath;
                 // After copying, the new file is edited when it exists; otherwise the original is
                 // edited in place.
-                if (!string.IsNullOrEmpty(this.NewRefFileName) && File.Exists(this.NewRefFileName))
+                if (!string.IsNullOrEmpty(this.NewRefFileName) && System.IO.File.Exists(this.NewRefFileName))
                     sourcePath = this.NewRefFileName;
                 else
                     sourcePath = this.RefFileName;
 
-                if (File.Exists(sourcePath))
+                if (System.IO.File.Exists(sourcePath))
                 {
                     ISwDMDocument17 doc = null;
                     try
                     {
                         // Replace all works only on cloned documents
-                        List<RefItemInfo> children = this.ChildrenInternal.Where(x => !string.IsNullOrEmpty(x.NewRefFileName) && File.Exists(x.NewRefFileName)).ToList();
+                        List<RefItemInfo> children = this.ChildrenInternal.Where(x => !string.IsNullOrEmpty(x.NewRefFileName) && System.IO.File.Exists(x.NewRefFileName)).ToList();
                         if (children.Count > 0)
                         {
                             SwDmDocumentOpenError err;
