@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Microsoft.Win32;
+using SolidWorks.Interop.sldworks;
 using SWSuite.AddinLoader;
 using Xunit;
 
@@ -13,6 +14,37 @@ namespace SWSuite.Tests.Loader
         private readonly AddinFolders _folders = new AddinFolders();
 
         public void Dispose() => _folders.Dispose();
+
+        [Fact]
+        public void ConnectToSWLoadsTheSuiteAndForwardsCallbacksAndIdleUntilDisconnected()
+        {
+            _folders.AddFakeSuite("Suite");
+            var app = new SldWorksClass();
+            var addin = new EntryPoint();
+
+            Assert.True(addin.ConnectToSW(app, 7));
+            Assert.Same(addin, app.AddinCallbacks);
+            Assert.Equal(30, addin.CallBackEnabled3());
+            Assert.True(addin.CallBack3());
+            Assert.False(addin.CallBack200());
+            app.RaiseIdle();
+            Assert.True(addin.DisconnectFromSW());
+            app.RaiseIdle();
+
+            var log = File.ReadAllLines(_folders.FakeSuiteLog);
+            Assert.StartsWith("Init " + typeof(EntryPoint).Assembly.GetName().Version + " ", log[0]);
+            Assert.Equal(new[] { "Connect 7", "CallBackEnabled 3", "CallBack 3", "CallBack 200", "IdleNotify", "Disconnect" }, log.Skip(1));
+        }
+
+        [Fact]
+        public void ConnectToSWFailsWithoutASuite()
+        {
+            _folders.AddZip("Other", ("readme.txt", typeof(EntryPoint).Assembly.Location));
+            var app = new SldWorksClass();
+
+            Assert.False(new EntryPoint().ConnectToSW(app, 7));
+            Assert.Null(app.AddinCallbacks);
+        }
 
         [Fact]
         public void CompanionProgramHandsTheTrimmedFileListToTheSuite()
