@@ -152,15 +152,13 @@ namespace Pelnelix.Lib.DM
                 else
                 {
                     bool set = true;
-                    // On a type mismatch the property is deleted when recreation is allowed, then
-                    // set; the name stays in the cache, so the set that follows goes through
-                    // SetCustomProperty.
+                    // On a type mismatch the property is deleted and added again with the supplied
+                    // type when recreation is allowed; otherwise nothing is set.
                     if (currentPropType != propType)
                     {
-                        if (recreateIfTypeMismatch)
-                            set = _doc.DeleteCustomProperty(propName);
-                        else
-                            set = false;
+                        set = false;
+                        if (recreateIfTypeMismatch && _doc.DeleteCustomProperty(propName))
+                            ret = _doc.AddCustomProperty(propName, propType, propValue);
                     }
                     if (set)
                     {
@@ -201,10 +199,9 @@ namespace Pelnelix.Lib.DM
                     bool set = true;
                     if (currentPropType != propType)
                     {
-                        if (recreateIfTypeMismatch)
-                            set = conf.DeleteCustomProperty(propName);
-                        else
-                            set = false;
+                        set = false;
+                        if (recreateIfTypeMismatch && conf.DeleteCustomProperty(propName))
+                            ret = conf.AddCustomProperty(propName, propType, propValue);
                     }
 
                     if (set)

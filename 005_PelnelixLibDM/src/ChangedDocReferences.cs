@@ -67,18 +67,18 @@ namespace Pelnelix.Lib.DM
                 return this.RecursiveSearchPath(newPathOne);
         }
 
-        private string RecursiveSearchPath(string oldPathSearch)
+        private string RecursiveSearchPath(string oldPathSearch, HashSet<string> seen = null)
         {
+            seen = seen ?? new HashSet<string>(StringComparer.OrdinalIgnoreCase) { oldPathSearch };
             // Follows old-to-new links until none remains or a link points to itself; e.g. A->B
             // and B->C resolves A to C. Entries whose new path equals the old one are ignored so
             // they don't stop the chain early.
             string newPathOne = this.ChangedReferences.Where(x => x.NewReference.ToLower() != x.OldReference.ToLower() && x.OldReference.ToLower() == oldPathSearch.ToLower()).Select(x => x.NewReference).FirstOrDefault();
-            // A cycle of two or more distinct paths (A->B, B->A) never ends here and recurses
-            // until the stack overflows.
-            if (string.IsNullOrEmpty(newPathOne) || newPathOne.ToLower() == oldPathSearch.ToLower())
+            // A cycle of two or more distinct paths (A->B, B->A) stops at the first path seen again.
+            if (string.IsNullOrEmpty(newPathOne) || newPathOne.ToLower() == oldPathSearch.ToLower() || !seen.Add(newPathOne))
                 return oldPathSearch;
             else
-                return this.RecursiveSearchPath(newPathOne);
+                return this.RecursiveSearchPath(newPathOne, seen);
         }
     }
 

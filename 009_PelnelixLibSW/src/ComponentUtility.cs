@@ -92,9 +92,9 @@ namespace Pelnelix.Lib.SW {
                 return result;
             };
 
-            // This starts from the component's top-level feature chain, then walks that chain with
-            // GetNextSubFeature rather than GetNextFeature.
-            delSubFeatures(comp.FirstFeature());
+            // Top-level features are walked with GetNextFeature, each with its subfeatures.
+            for (var f = comp.FirstFeature(); f != null; f = f.GetNextFeature() as Feature)
+                if (!delSubFeatures(f)) break;
         }
 
         /// <summary>

@@ -14,11 +14,7 @@ namespace Pelnelix.Lib.SW
         {
             AsIs = 0,
             Default = 1,
-            /// <summary>
-            /// Maximum shares the value 1 with Default, so the two are equal and ToString on the
-            /// value may return either name.
-            /// </summary>
-            Maximum = Default
+            Maximum = 2
         }
 
     }

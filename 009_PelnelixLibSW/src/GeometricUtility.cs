@@ -86,9 +86,7 @@ namespace Pelnelix.Lib.SW {
 	    /// <returns>Value in Gr/mm2</returns>
 	    public static double FromKgM2ToGrMM2(double value, int digitNumber = 4)
 	    {
-			// The net factor is 1e-3, so 2 kg/m² gives 0.002 g/mm²; with four decimal places,
-			// values below 0.00005 round to 0.
-			return Math.Round(value * 1000 / Math.Pow(1000, 2), digitNumber);
+			return Math.Round(value * 1000 * Math.Pow(1000, 2), digitNumber);
 	    }
     }
 }

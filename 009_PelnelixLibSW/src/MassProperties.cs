@@ -100,7 +100,7 @@ namespace Pelnelix.Lib.SW {
       this.Volume = GeometricUtility.FromM3ToMM3(((double)(massPropertiesArray.GetValue(3))), 4);
       // Square scaling: 1e-4 m^2 becomes 100 mm^2.
       this.Area = GeometricUtility.FromM2ToMM2(((double)(massPropertiesArray.GetValue(4))), 4);
-      this.Mass = GeometricUtility.FromKgM2ToGrMM2(((double)(massPropertiesArray.GetValue(5))), 4);
+      this.Mass = GeometricUtility.FromKgToGr(((double)(massPropertiesArray.GetValue(5))), 4);
       this.MomXX = GeometricUtility.FromKgM2ToGrMM2(((double)(massPropertiesArray.GetValue(6))), 4);
       this.MomYY = GeometricUtility.FromKgM2ToGrMM2(((double)(massPropertiesArray.GetValue(7))), 4);
       this.MomZZ = GeometricUtility.FromKgM2ToGrMM2(((double)(massPropertiesArray.GetValue(8))), 4);

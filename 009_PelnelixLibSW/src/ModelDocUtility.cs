@@ -189,7 +189,8 @@ namespace Pelnelix.Lib.SW
 
                 return retVal;
             };
-            delSubFeatures(doc.FirstFeature() as Feature);
+            for (Feature f = doc.FirstFeature() as Feature; f != null; f = f.GetNextFeature() as Feature)
+                if (!delSubFeatures(f)) break;
         }
         /// <summary>
         /// Get the list of all CosmeticWeldBeadFolder features that can be found in this part or assembly document

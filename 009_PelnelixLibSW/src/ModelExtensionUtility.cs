@@ -42,7 +42,7 @@ namespace Pelnelix.Lib.SW {
             if(evenFrozenFeatures)
                 return (docExt.NeedsRebuild2 != (int)swModelRebuildStatus_e.swFullyRebuilt);
             else
-                return (docExt.NeedsRebuild2 & (int)swModelRebuildStatus_e.swFrozenFeaturesNeedRebuild) == (int)swModelRebuildStatus_e.swFrozenFeaturesNeedRebuild;
+                return (docExt.NeedsRebuild2 & (int)swModelRebuildStatus_e.swNonFrozenFeaturesNeedRebuild) == (int)swModelRebuildStatus_e.swNonFrozenFeaturesNeedRebuild;
         }
     }
 }

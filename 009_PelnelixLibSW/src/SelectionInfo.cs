@@ -76,7 +76,7 @@ namespace Pelnelix.Lib.SW {
       // A document that has never been saved has no path. An empty string is stored instead of
       // null.
       this.DocumentFullName = (doc.GetPathName() ?? "");
-      this.DocumentActiveConfName = doc.ActiveConfiguration().Name;
+      this.DocumentActiveConfName = doc.IsDrawing() ? "" : doc.ActiveConfiguration().Name;
       SolidWorks.Interop.sldworks.SelectionMgr swSelectionMgr = (doc.SelectionManager as SolidWorks.Interop.sldworks.SelectionMgr);
       if ((swSelectionMgr == null)) {
         throw new System.InvalidOperationException(string.Format("Impossible to obtain selection manager from document \'{0}\'.", (doc.GetPathName() ?? "")));

@@ -450,8 +450,10 @@ namespace SolidWorks.Interop.sldworks
         public object GetChildren() { return null; }
         public object GetParents() { return null; }
         public object GetFirstSubFeature() { return First(element, doc); }
-        public object GetNextFeature() { return Next(); }
-        public object GetNextSubFeature() { return Next(); }
+        // A top-level feature has a next feature, a sub-feature a next sub-feature.
+        private bool IsTopLevel { get { return element.Parent?.Name != "feature"; } }
+        public object GetNextFeature() { return IsTopLevel ? Next() : null; }
+        public object GetNextSubFeature() { return IsTopLevel ? null : Next(); }
         public object GetSpecificFeature2() { return this; }
         public string GetTypeName2() { return (string)element.Attribute("type") ?? ""; }
 
