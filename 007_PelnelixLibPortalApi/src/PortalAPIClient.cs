@@ -439,9 +439,11 @@ namespace Pelnelix.Lib.PortalApi
 		protected T DoPost<T>(string uriString, string postData, bool isJsonRequest)
 		{
 			Stream dataStream = DoPost(uriString, postData, isJsonRequest);
-			JsonTextReader reader = new JsonTextReader(new StreamReader(dataStream));
-			JsonSerializer ser = JsonSerializer.Create();
-			return ser.Deserialize<T>(reader);
+			using (JsonTextReader reader = new JsonTextReader(new StreamReader(dataStream)))
+			{
+				JsonSerializer ser = JsonSerializer.Create();
+				return ser.Deserialize<T>(reader);
+			}
 		}
 		private Stream DoPost(string uriString, string postData, bool isJsonRequest)
 		{
@@ -515,9 +517,11 @@ namespace Pelnelix.Lib.PortalApi
 				var response = (HttpWebResponse)request.GetResponse();
 				JsonSerializer ser = JsonSerializer.Create();
 				var respJsoN = response.GetResponseStream();
-				JsonTextReader reader = new JsonTextReader(new StreamReader(respJsoN));
-				T result = ser.Deserialize<T>(reader);
-				return result;
+				using (JsonTextReader reader = new JsonTextReader(new StreamReader(respJsoN)))
+				{
+					T result = ser.Deserialize<T>(reader);
+					return result;
+				}
 			}
 			catch (WebException ex)
 			{
