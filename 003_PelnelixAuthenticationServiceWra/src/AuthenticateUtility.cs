@@ -146,17 +146,17 @@ namespace Pelnelix.Authentication.ServiceWrapper
                             }
                             else
                             {
-                                this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.BannedUser, Locale.InvalidCredentials, IMessageBoxButton.OK, IMessageBoxImage.Hand);
+                                this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.InvalidCredentials, Locale.BannedUser, IMessageBoxButton.OK, IMessageBoxImage.Hand);
                             }
                         }
                         else
                         {
-                            this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.InvalidUsernameOrPassword, Locale.InvalidCredentials, IMessageBoxButton.OK, IMessageBoxImage.Hand);
+                            this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.InvalidCredentials, Locale.InvalidUsernameOrPassword, IMessageBoxButton.OK, IMessageBoxImage.Hand);
                         }
                     }
                     else
                     {
-                        this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.InvalidUsernameOrPassword, Locale.InvalidCredentials, IMessageBoxButton.OK, IMessageBoxImage.Hand);
+                        this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.InvalidCredentials, Locale.InvalidUsernameOrPassword, IMessageBoxButton.OK, IMessageBoxImage.Hand);
                     }
 
                     if (dataUpdated && currentAuthData != null)
@@ -386,17 +386,17 @@ namespace Pelnelix.Authentication.ServiceWrapper
                                         }
                                         else
                                         {
-                                            this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.BannedUser, Locale.InvalidCredentials, IMessageBoxButton.OK, IMessageBoxImage.Hand);
+                                            this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.InvalidCredentials, Locale.BannedUser, IMessageBoxButton.OK, IMessageBoxImage.Hand);
                                         }
                                     }
                                     else
                                     {
-                                        this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.InvalidUsernameOrPassword, Locale.InvalidCredentials, IMessageBoxButton.OK, IMessageBoxImage.Hand);
+                                        this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.InvalidCredentials, Locale.InvalidUsernameOrPassword, IMessageBoxButton.OK, IMessageBoxImage.Hand);
                                     }
                                 }
                                 else
                                 {
-                                    this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.InvalidUsernameOrPassword, Locale.InvalidCredentials, IMessageBoxButton.OK, IMessageBoxImage.Hand);
+                                    this.AuthenticateUtilitySettings.DialogManager.ShowMessageBox(Locale.InvalidCredentials, Locale.InvalidUsernameOrPassword, IMessageBoxButton.OK, IMessageBoxImage.Hand);
                                 }
 
 

@@ -68,7 +68,7 @@ namespace Pelnelix.Authentication.ServiceWrapper
             }
             catch
             {
-                authenticatedUserData = null;
+                authenticatedUserData = new LatestUserNames();
             }
 
             return authenticatedUserData;
