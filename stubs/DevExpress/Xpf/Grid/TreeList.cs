@@ -1,0 +1,226 @@
+// Stand-in for the DevExpress tree list (DevExpress.Xpf.Grid TreeListControl, TreeListView, TreeListColumn
+// and DevExpress.Xpf.Grid.TreeList): a WPF TreeView of the ItemsSource rows, children given by the
+// view's ChildNodesSelector, each row showing its image, its text and one value per visible column.
+using System;
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Threading;
+using DevExpress.Data;
+using DevExpress.Xpf.Grid.TreeList;
+
+namespace DevExpress.Xpf.Grid.TreeList
+{
+    public class TreeListNode
+    {
+        internal TreeListNode(object content)
+        {
+            Content = content;
+        }
+
+        public object Content { get; private set; }
+    }
+
+    public class TreeListRowData
+    {
+        internal TreeListRowData(object row)
+        {
+            Row = row;
+        }
+
+        public object Row { get; private set; }
+    }
+
+    public class TreeListNodeImageSelector
+    {
+        /// <summary>
+        /// The base selector gives no image.
+        /// </summary>
+        public virtual ImageSource Select(TreeListRowData rowData)
+        {
+            return null;
+        }
+    }
+}
+
+namespace DevExpress.Xpf.Grid
+{
+    public interface IChildNodesSelector
+    {
+        IEnumerable SelectChildren(object item);
+    }
+
+    public delegate void TreeListUnboundColumnDataEventHandler(object sender, TreeListUnboundColumnDataEventArgs e);
+
+    public class TreeListUnboundColumnDataEventArgs : EventArgs
+    {
+        internal TreeListUnboundColumnDataEventArgs(TreeListColumn column, TreeListNode node)
+        {
+            Column = column;
+            Node = node;
+        }
+
+        public TreeListColumn Column { get; private set; }
+
+        public TreeListNode Node { get; private set; }
+
+        public object Value { get; set; }
+    }
+
+    public class TreeListColumn : FrameworkContentElement
+    {
+        public string FieldName { get; set; }
+
+        public object Header { get; set; }
+
+        public bool Visible { get; set; } = true;
+
+        public UnboundColumnType UnboundType { get; set; }
+    }
+
+    public class TreeListView : Control
+    {
+        private TreeListControl owner;
+
+        public IChildNodesSelector ChildNodesSelector { get; set; }
+
+        public TreeListNodeImageSelector NodeImageSelector { get; set; }
+
+        public event TreeListUnboundColumnDataEventHandler CustomUnboundColumnData;
+
+        internal void Attach(TreeListControl control)
+        {
+            owner = control;
+        }
+
+        public void ExpandAllNodes()
+        {
+            if (owner != null)
+            {
+                owner.ExpandAll = true;
+                owner.Rebuild();
+            }
+        }
+
+        /// <summary>
+        /// Rows are laid out to their content already.
+        /// </summary>
+        public void BestFitColumns()
+        {
+        }
+
+        internal object GetCellValue(TreeListColumn column, object row)
+        {
+            if (column.UnboundType != UnboundColumnType.Bound)
+            {
+                TreeListUnboundColumnDataEventArgs args = new TreeListUnboundColumnDataEventArgs(column, new TreeListNode(row));
+                CustomUnboundColumnData?.Invoke(this, args);
+                return args.Value;
+            }
+            PropertyDescriptor property = TypeDescriptor.GetProperties(row)[column.FieldName ?? string.Empty];
+            return property != null ? property.GetValue(row) : null;
+        }
+    }
+
+    public class TreeListControl : ContentControl
+    {
+        public static readonly DependencyProperty ItemsSourceProperty =
+            DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(TreeListControl),
+                new PropertyMetadata(null, (d, e) => ((TreeListControl)d).Rebuild()));
+
+        private readonly ObservableCollection<TreeListColumn> columns = new ObservableCollection<TreeListColumn>();
+        private readonly TreeView tree = new TreeView();
+        private TreeListView view;
+        private bool rebuildPending;
+
+        internal bool ExpandAll;
+
+        public TreeListControl()
+        {
+            Content = tree;
+            columns.CollectionChanged += (s, e) => Rebuild();
+        }
+
+        public IEnumerable ItemsSource
+        {
+            get { return (IEnumerable)GetValue(ItemsSourceProperty); }
+            set { SetValue(ItemsSourceProperty, value); }
+        }
+
+        public ObservableCollection<TreeListColumn> Columns
+        {
+            get { return columns; }
+        }
+
+        public TreeListView View
+        {
+            get { return view; }
+            set
+            {
+                view = value;
+                if (view != null)
+                {
+                    view.Attach(this);
+                }
+                Rebuild();
+            }
+        }
+
+        /// <summary>
+        /// Rows are built once the current batch of changes is done.
+        /// </summary>
+        internal void Rebuild()
+        {
+            if (!rebuildPending)
+            {
+                rebuildPending = true;
+                Dispatcher.BeginInvoke(new Action(Build), DispatcherPriority.Background);
+            }
+        }
+
+        private void Build()
+        {
+            rebuildPending = false;
+            tree.Items.Clear();
+            if (ItemsSource != null)
+            {
+                foreach (object row in ItemsSource)
+                {
+                    tree.Items.Add(CreateItem(row));
+                }
+            }
+        }
+
+        private TreeViewItem CreateItem(object row)
+        {
+            StackPanel header = new StackPanel { Orientation = Orientation.Horizontal };
+            ImageSource image = view != null && view.NodeImageSelector != null ? view.NodeImageSelector.Select(new TreeListRowData(row)) : null;
+            if (image != null)
+            {
+                header.Children.Add(new Image { Source = image, Width = 16, Height = 16, Margin = new Thickness(0, 0, 4, 0) });
+            }
+            header.Children.Add(new TextBlock { Text = Convert.ToString(row) });
+            foreach (TreeListColumn column in columns)
+            {
+                if (column.Visible && view != null)
+                {
+                    header.Children.Add(new TextBlock { Text = " | " + column.Header + ": " + Convert.ToString(view.GetCellValue(column, row)) });
+                }
+            }
+
+            TreeViewItem item = new TreeViewItem { Header = header, IsExpanded = ExpandAll };
+            IEnumerable children = view != null && view.ChildNodesSelector != null ? view.ChildNodesSelector.SelectChildren(row) : null;
+            if (children != null)
+            {
+                foreach (object child in children)
+                {
+                    item.Items.Add(CreateItem(child));
+                }
+            }
+            return item;
+        }
+    }
+}
