@@ -179,7 +179,7 @@ namespace SWSuite.ExportNeutralComponent
                 catch (Exception ex)
                 {
                     log.Log(ex);
-                    mainDialog.AddLogEntry(ex.ToString(), ISWSuiteProgressDialogLogEntryType.ERROR);
+                    mainDialog.AddLogEntry(ex.ToString(), ISWSuiteProgressDialogLogEntryType.Error);
                 }
                 finally
                 {
@@ -228,7 +228,7 @@ namespace SWSuite.ExportNeutralComponent
                 catch (Exception ex)
                 {
                     log.Log(ex);
-                    mainDialog.AddLogEntry(ex.ToString(), ISWSuiteProgressDialogLogEntryType.ERROR);
+                    mainDialog.AddLogEntry(ex.ToString(), ISWSuiteProgressDialogLogEntryType.Error);
                 }
                 finally
                 {
@@ -257,7 +257,7 @@ namespace SWSuite.ExportNeutralComponent
             // stays 0.
             if (active)
             {
-                CallBackId = cmdManager.AddCommand(this, SWSuiteDocType.Unknown, swCommandItemType_e.swMenuItem | swCommandItemType_e.swToolbarItem, Localization.Strings.ExportNeutrals
+                CallBackId = cmdManager.AddCommand(this, SWSuiteDocType.Undefined, swCommandItemType_e.swMenuItem | swCommandItemType_e.swToolbarItem, Localization.Strings.ExportNeutrals
                     , Localization.Strings.ExportNeutralsDescr, Properties.Resources.export_128);
             }
 
@@ -300,7 +300,7 @@ namespace SWSuite.ExportNeutralComponent
                     var settings = ExportNeutralViewModel2.FromObjectString(_Suite.LoadString(Guid.Parse(COMPONENT_ID), SETTINGS_KEY2));
                     // When nothing is stored yet, fresh settings with a single profile are used.
                     // Loaded settings get their events attached instead.
-                    if (settings == null)
+                    if (settings == null || settings.Profiles.Count == 0)
                     {
                         settings = new ExportNeutralViewModel2();
                         settings.AddProfile();

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Xml.Serialization;
-using Pelnelix.Lib.DataSourceManager;
 using Pelnelix.Lib.Log;
 using Pelnelix.Lib.SW;
 using SolidWorks.Interop.sldworks;

@@ -98,7 +98,7 @@ namespace SWSuite.ExportNeutralComponent.UI
 
 			// Document scope exposes configuration fields; any other scope exposes sheet fields
 			// instead, keyed off the same active and current flags.
-			if (Scope == SWSuiteHandledCustomPropertyScope.Document)
+			if (Scope == SWSuiteHandledCustomPropertyScope.Doc3D)
 			{
 
 				if (IncludeFileProperties)
@@ -109,7 +109,7 @@ namespace SWSuite.ExportNeutralComponent.UI
 					}
 				}
 				// The repeated scope test is always true inside this branch.
-				if (IncludeReferencedConfigurationProperties && Scope == SWSuiteHandledCustomPropertyScope.Document)
+				if (IncludeReferencedConfigurationProperties && Scope == SWSuiteHandledCustomPropertyScope.Doc3D)
 				{
 					foreach (string p in distProperties)
 					{
@@ -117,7 +117,7 @@ namespace SWSuite.ExportNeutralComponent.UI
 						columns.Add(new FilterColumn() { ColumnCaption = "File.RefConfig.Property." + p, FieldName = "File.RefConfig.Property." + p, ColumnType = typeof(string) });
 					}
 				}
-				if (IncludeActiveConfigurationProperties && Scope == SWSuiteHandledCustomPropertyScope.Document)
+				if (IncludeActiveConfigurationProperties && Scope == SWSuiteHandledCustomPropertyScope.Doc3D)
 				{
 					foreach (string p in distProperties)
 					{
@@ -125,7 +125,7 @@ namespace SWSuite.ExportNeutralComponent.UI
 						columns.Add(new FilterColumn() { ColumnCaption = "File.ActiveConfig.Property." + p, FieldName = "File.ActiveConfig.Property." + p, ColumnType = typeof(string) });
 					}
 				}
-				if (IncludeCurrentConfigurationProperties && Scope == SWSuiteHandledCustomPropertyScope.Document)
+				if (IncludeCurrentConfigurationProperties && Scope == SWSuiteHandledCustomPropertyScope.Doc3D)
 				{
 					foreach (string p in distProperties)
 					{

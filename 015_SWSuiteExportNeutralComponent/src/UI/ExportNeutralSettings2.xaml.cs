@@ -223,7 +223,6 @@ namespace SWSuite.ExportNeutralComponent.UI
         /// </summary>
         private ExportNeutralFormatBase EditSelectedRule(ExportNeutralFormatBase rule, bool makeClone, out bool cancel)
         {
-            makeClone = false;
             cancel = false;
             ExportNeutralFormatBase clone = null;
             ExportNeutralViewModel2 context = DataContext as ExportNeutralViewModel2;

@@ -5,8 +5,6 @@ using System.IO;
 using System.Linq;
 using SWSuite.ExportNeutralComponent.Utility;
 using Pelnelix.Lib.DM;
-using Pelnelix.Lib.SW.SWApp.Helpers;
-using Pelnelix.Lib.Utility;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 

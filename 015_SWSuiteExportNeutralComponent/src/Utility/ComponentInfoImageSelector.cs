@@ -1,4 +1,4 @@
-using SWSuite.ExportNeutralComponent.Converters;
+using Pelnelix.Lib.UI.WPF.Converters;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.TreeList;
 using System.Windows.Media;

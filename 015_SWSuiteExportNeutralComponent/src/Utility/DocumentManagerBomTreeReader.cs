@@ -10,6 +10,7 @@ using SolidWorks.Interop.swconst;
 using Pelnelix.Lib.DM;
 using SWSuite.ExportNeutralComponent.ModelView;
 using Pelnelix.Lib.SW;
+using AppUtility = Pelnelix.Lib.DM.AppUtility;
 
 namespace SWSuite.ExportNeutralComponent.Utility
 {

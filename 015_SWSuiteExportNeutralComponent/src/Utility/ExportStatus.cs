@@ -6,7 +6,9 @@ namespace SWSuite.ExportNeutralComponent.Utility
     public enum ExportStatus
     {
         InProgress = 0,
+        None = 1,
         Done = 2,
+        DoneWithWarning = 3,
         DoneWithErrors = 4,
         ExportNotNeeded = 5
     }

@@ -9,6 +9,11 @@ namespace SWSuite.Interfaces.Model
     public enum SWSuiteDocType
     {
         /// <summary>
+        /// No specific document type: the command is available for every document.
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
         /// Part only.
         /// </summary>
         Part = 1,
