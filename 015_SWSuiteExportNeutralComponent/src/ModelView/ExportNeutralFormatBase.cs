@@ -653,7 +653,9 @@ namespace SWSuite.ExportNeutralComponent.ModelView
                 }
                 else if (Mode == ExportConfigurationMode.OnlyReferenced)
                 {
-                    if (configurationOrSheet.Equals(model.ConfigurationName, StringComparison.CurrentCultureIgnoreCase))
+                    // An entry read by file reference, or a drawing, is recorded with "@"; its
+                    // active configuration or sheet stands for the referenced one.
+                    if (configurationOrSheet.Equals(model.ConfigurationName == "@" ? model.ActiveConfiguration : model.ConfigurationName, StringComparison.CurrentCultureIgnoreCase))
                     {
                         selectedConfigurationsOrSheets.Add(configurationOrSheet);
                     }

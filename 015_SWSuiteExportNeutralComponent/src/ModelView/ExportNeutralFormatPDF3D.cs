@@ -14,6 +14,7 @@ namespace SWSuite.ExportNeutralComponent.ModelView
     {
         public ExportNeutralFormatPDF3D()
         {
+            FileName3DWithoutExtension = "[File.NameWithoutExtension] + '_' + [File.CurrentConfig.Name] + '_3D'";
         }
         protected override string GetDescription()
         {
