@@ -4,7 +4,7 @@ using System;
 
 namespace SolidWorks.Interop.sldworks
 {
-    public interface ISldWorks
+    public partial interface ISldWorks
     {
         object ActiveDoc { get; }
         ModelDoc2 IActiveDoc2 { get; }
@@ -51,7 +51,7 @@ namespace SolidWorks.Interop.sldworks
         ModelDoc2 ModelDoc { get; }
     }
 
-    public interface IModelDoc2
+    public partial interface IModelDoc2
     {
         ConfigurationManager ConfigurationManager { get; }
         ModelDocExtension Extension { get; }
@@ -72,7 +72,7 @@ namespace SolidWorks.Interop.sldworks
 
     public interface ModelDoc2 : IModelDoc2 { }
 
-    public interface ModelDocExtension
+    public partial interface ModelDocExtension
     {
         CustomPropertyManager get_CustomPropertyManager(string ConfigName);
         object GetMassProperties(int Accuracy, ref int Status);
@@ -158,7 +158,7 @@ namespace SolidWorks.Interop.sldworks
         int GetSelectedObjectType3(int Index, int Mark);
     }
 
-    public interface IPartDoc
+    public partial interface IPartDoc
     {
         object GetBodies2(int BodyType, bool BVisibleOnly);
     }
@@ -168,7 +168,7 @@ namespace SolidWorks.Interop.sldworks
         object GetComponents(bool ToplevelOnly);
     }
 
-    public interface IDrawingDoc
+    public partial interface IDrawingDoc
     {
         object GetCurrentSheet();
         object GetSheetNames();
