@@ -20,8 +20,8 @@ namespace SWSuite.Tests.ExportNeutral
 
             var drawing = Docs.Drawing("Bracket.SLDDRW", "Sheet1", "Sheet1", "Sheet2");
             drawing.CurrentConfiguration = "Sheet2";
-            new ExportNeutralFormatEDrawing().GetDestinationFullPath(drawing, false, out folder, out file, Guid.NewGuid(), 1, DateTime.Now, "P", null);
-            Assert.Equal("Bracket_Sheet2.edrw", file);
+            new ExportNeutralFormatPDF().GetDestinationFullPath(drawing, false, out folder, out file, Guid.NewGuid(), 1, DateTime.Now, "P", null);
+            Assert.Equal("Bracket_Sheet2.pdf", file);
         }
 
         [Fact]

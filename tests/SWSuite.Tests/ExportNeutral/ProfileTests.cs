@@ -118,7 +118,7 @@ namespace SWSuite.Tests.ExportNeutral
             Assert.Equal(ExportModel.OnlyFirstLevel, p.ExportType);
             Assert.Equal(BomReaderMode.SpecifyConfigurationOrSheet, p.ReaderMode);
             Assert.Equal("Short", p.SpecificConfigurationForBomReader);
-            Assert.Equal(new[] { ExportType_e.DXF, ExportType_e.EDRW, ExportType_e.PDF3D }, p.Exports.Select(x => x.GetExportType()));
+            Assert.Equal(new[] { ExportType_e.DXF, ExportType_e.EDRW, ExportType_e.PDF3D }, p.Exports.Select(x => x.GetExportType()).ToArray());
             var d = (ExportNeutralFormatDXF)p.Exports[0];
             Assert.False(d.UseDefaultSolidWorksSettings);
             Assert.True(d.ExportBendLines);
