@@ -8,13 +8,10 @@ namespace Pelnelix.Lib.UI.WPF.Dialogs
     {
         public string FileName { get; set; }
 
-        public string Description { get; set; }
-
         public bool? ShowDialog()
         {
             using (var dialog = new System.Windows.Forms.FolderBrowserDialog())
             {
-                dialog.Description = Description ?? string.Empty;
                 if (!string.IsNullOrEmpty(FileName))
                     dialog.SelectedPath = FileName;
 
