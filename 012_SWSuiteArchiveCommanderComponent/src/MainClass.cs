@@ -225,7 +225,7 @@ namespace SWSuite.ArchiveCommanderComponent
             files = files.Where(x => File.Exists(x)).ToList();
 
             var retval = new List<SWSuiteShellCommand>();
-            if (files.Count >= 0)
+            if (files.Count > 0)
             {
                 retval.Add(new SWSuiteShellCommand()
                 {

@@ -12,5 +12,17 @@ namespace SWSuite.ArchiveCommanderComponent.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://portal.example:8735/")]
+        public string UpdateServiceAddress {
+            get {
+                return ((string)(this["UpdateServiceAddress"]));
+            }
+            set {
+                this["UpdateServiceAddress"] = value;
+            }
+        }
     }
 }

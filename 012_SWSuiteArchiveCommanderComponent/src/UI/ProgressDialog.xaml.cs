@@ -3,6 +3,7 @@ using Pelnelix.Lib.SoftwareUpdate;
 using Pelnelix.Lib.SoftwareUpdate.EArgs;
 using Pelnelix.Lib.SoftwareUpdate.NetworkService5;
 using SWSuite.ArchiveCommanderComponent.Localization;
+using SWSuite.ArchiveCommanderComponent.Properties;
 using SWSuite.Interfaces;
 using System;
 using System.Linq;
@@ -73,12 +74,12 @@ namespace SWSuite.ArchiveCommanderComponent.UI
 
         public static EndpointAddress GetStreamingServiceEndPoint()
         {
-            return new EndpointAddress(@"http://portal.example:8735/Network.WCF.Streaming/");
+            return new EndpointAddress(Settings.Default.UpdateServiceAddress + "Network.WCF.Streaming/");
         }
 
         public static EndpointAddress GetServiceEndPoint()
         {
-            return new EndpointAddress(@"http://portal.example:8735/Network.WCF7/");
+            return new EndpointAddress(Settings.Default.UpdateServiceAddress + "Network.WCF7/");
         }
 
         public static System.ServiceModel.Channels.Binding GetServiceBinding()
