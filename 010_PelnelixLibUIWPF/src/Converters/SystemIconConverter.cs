@@ -33,7 +33,7 @@ namespace Pelnelix.Lib.UI.WPF.Converters
         {
             // A missing HKCR key for the extension, including an empty extension from a path
             // without one, ends in null and no icon.
-            var regTopLevel = Registry.ClassesRoot.OpenSubKey(extension);
+            var regTopLevel = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(extension);
 
             if (regTopLevel == null)
                 return null;
@@ -42,7 +42,7 @@ namespace Pelnelix.Lib.UI.WPF.Converters
             // location.
             var typeName = System.Convert.ToString(regTopLevel.GetValue(null));
 
-            var regIconLevel = Registry.ClassesRoot.OpenSubKey(typeName);
+            var regIconLevel = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(typeName);
             if (regIconLevel == null)
                 return null;
 
@@ -54,7 +54,7 @@ namespace Pelnelix.Lib.UI.WPF.Converters
                 var regClsidLevel = regIconLevel.OpenSubKey("CLSID");
                 if (regClsidLevel == null) return null;
                 var defaultIconGuid = @"CLSID\" + System.Convert.ToString(regClsidLevel.GetValue(null)) + @"\DefaultIcon";
-                regDefaultIconLevel = Registry.ClassesRoot.OpenSubKey(defaultIconGuid);
+                regDefaultIconLevel = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(defaultIconGuid);
             }
 
             if (regDefaultIconLevel == null)
@@ -89,7 +89,7 @@ namespace Pelnelix.Lib.UI.WPF.Converters
             var bitmap = icon.ToBitmap();
             var hBitmap = bitmap.GetHbitmap();
 
-            var wpfBitmap = Imaging.CreateBitmapSourceFromHBitmap(
+            var wpfBitmap = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
                 hBitmap, IntPtr.Zero, Int32Rect.Empty,
                 BitmapSizeOptions.FromEmptyOptions());
 
