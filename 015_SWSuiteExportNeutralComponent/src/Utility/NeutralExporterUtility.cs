@@ -96,7 +96,8 @@ namespace SWSuite.ExportNeutralComponent.Utility
             tree.AssignTasks(profile);
             tree.ComputeAllExport();
 
-            if (_SwApp != null)
+            // SolidWorks is only started when there is something to save.
+            if (_SwApp != null || !tree.FlatList.Values.Any(x => x.First().Exports.Count > 0))
             {
                 ExportTree(dialog, _SwApp, profile, tree, stats);
             }
@@ -148,10 +149,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
             foreach (List<ComponentInfo> occurrences in documents)
             {
                 if (dialog.StopPending)
-                {
-                    dialog.AddLogEntry(Strings.OperationAbortedByUser, ISWSuiteProgressDialogLogEntryType.Warning);
                     break;
-                }
 
                 ComponentInfo component = occurrences.First();
                 dialog.SetSecondaryTitle(component.FileName);
@@ -209,7 +207,9 @@ namespace SWSuite.ExportNeutralComponent.Utility
             int failed = allTasks.Count(x => x.Done && x.DoneWithError);
             dialog.AddLogEntry(string.Format(Strings.TotalConversionError, failed), failed > 0 ? ISWSuiteProgressDialogLogEntryType.Error : ISWSuiteProgressDialogLogEntryType.Info);
             dialog.AddLogEntry(string.Format(Strings.TotalExportedDocuments, exportedDocuments), ISWSuiteProgressDialogLogEntryType.Info);
-            if (!dialog.StopPending)
+            if (dialog.StopPending)
+                dialog.AddLogEntry(Strings.OperationAbortedByUser, ISWSuiteProgressDialogLogEntryType.Warning);
+            else
                 dialog.AddLogEntry(Strings.OperationCompleted, ISWSuiteProgressDialogLogEntryType.Info);
         }
 
