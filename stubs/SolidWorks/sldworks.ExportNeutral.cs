@@ -5,7 +5,7 @@ namespace SolidWorks.Interop.sldworks
 {
     public partial interface ISldWorks
     {
-        object OpenDoc6(string FileName, int Type, int Options, string Configuration, ref int Errors, ref int Warnings);
+        ModelDoc2 OpenDoc6(string FileName, int Type, int Options, string Configuration, ref int Errors, ref int Warnings);
         void CloseDoc(string Name);
         object GetExportFileData(int FileType);
     }
