@@ -205,6 +205,9 @@ namespace SolidWorks.Interop.swdocumentmgr
         /// <summary>The configuration's "preview" element (base64 PNG) as an image.</summary>
         public object GetPreviewBitmap(out SwDmPreviewError result) { return DMProperties.Image(StandInFile.Preview(element), out result); }
         public object GetPreviewPNGBitmap(out SwDmPreviewError result) { return DMProperties.Image(StandInFile.Preview(element), out result); }
+
+        /// <summary>Names of the configuration's "displayState" elements.</summary>
+        public object GetDisplayStates() { return element.Elements("displayState").Select(StandInFile.Name).ToArray(); }
     }
 
     internal class DMComponent : MarshalByRefObject, ISwDMComponent9

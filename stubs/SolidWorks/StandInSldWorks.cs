@@ -63,6 +63,19 @@ namespace SolidWorks.Interop.sldworks
             return doc;
         }
 
+        /// <summary>A new open specification for the file, with the defaults of the host.</summary>
+        public object GetOpenDocSpec(string FileName) { return new SwDocumentSpecification { FileName = FileName, Silent = true }; }
+
+        /// <summary>Opens the document of the specification in its configuration (or sheet); the
+        /// specification is kept on the document. Returns null when the file is missing or unreadable.</summary>
+        public ModelDoc2 OpenDoc7(DocumentSpecification Specification)
+        {
+            var doc = Open(Specification.FileName, Specification.ConfigurationName);
+            if (doc != null && doc.File.Sheet(Specification.SheetName) != null) doc.ActiveSheetName = StandInFile.Name(doc.File.Sheet(Specification.SheetName));
+            if (doc != null) doc.OpenSpecification = Specification;
+            return doc;
+        }
+
         internal SwDocument Open(string fileName, string configuration = null)
         {
             var doc = Find(fileName);
@@ -210,6 +223,9 @@ namespace SolidWorks.Interop.sldworks
         internal SldWorksClass App { get { return app; } }
         internal SwSelectionMgr Selection { get; private set; }
 
+        /// <summary>The specification the document was opened with through OpenDoc7, else null.</summary>
+        public DocumentSpecification OpenSpecification { get; internal set; }
+
         public override object InitializeLifetimeService() { return null; }
 
         public new int GetType() { return File.Type; }
@@ -285,6 +301,18 @@ namespace SolidWorks.Interop.sldworks
             var all = new List<object>();
             foreach (var c in top) c.Collect(all);
             return all.ToArray();
+        }
+
+        /// <summary>Points the components selected in the active document (all instances of their file
+        /// in their assembly, or only them) at another file; false when nothing is selected or the file is missing.</summary>
+        public bool ReplaceComponents2(string FileName, string ConfigName, bool ReplaceAllInstance, int UseConfigChoice, bool ReAttachMates)
+        {
+            var selection = (app.ActiveDoc as SwDocument)?.Selection;
+            var selected = selection == null ? new List<SwComponent>() : Enumerable.Range(1, selection.GetSelectedObjectCount2(-1))
+                .Select(i => selection.GetSelectedObject6(i, -1) as SwComponent).Where(c => c != null).ToList();
+            if (selected.Count == 0 || !System.IO.File.Exists(FileName)) return false;
+            foreach (var component in selected) component.ReplaceWith(FileName, ReplaceAllInstance);
+            return true;
         }
 
         // DrawingDoc
@@ -492,6 +520,27 @@ namespace SolidWorks.Interop.sldworks
         public int GetSuppression2() { return (bool?)element.Attribute("suppressed") == true ? 0 : 2; }
 
         public Component2 GetParent() { return parent; }
+
+        /// <summary>Selects the component in the active document.</summary>
+        public bool Select4(bool Append, SelectData Data, bool ShowPopup)
+        {
+            var selection = (owner.App.ActiveDoc as SwDocument)?.Selection;
+            if (selection == null) return false;
+            if (!Append) selection.Clear();
+            selection.Select(this, 8);
+            return true;
+        }
+
+        /// <summary>Points this component (or every component of the same file in its document) at another file.</summary>
+        internal void ReplaceWith(string path, bool allInstances)
+        {
+            string old = (string)element.Attribute("path");
+            var targets = allInstances
+                ? owner.File.Root.Descendants("component").Where(c => string.Equals((string)c.Attribute("path"), old, StringComparison.OrdinalIgnoreCase)).ToList()
+                : new List<XElement> { element };
+            foreach (var target in targets) target.SetAttributeValue("path", path);
+            owner.SetDirty();
+        }
         public object GetMates() { return null; }
 
         /// <summary>The referenced document, opened in the application; null when suppressed or missing.</summary>
@@ -577,5 +626,33 @@ namespace SolidWorks.Interop.sldworks
         public View GetSelectedObjectsDrawingView2(int Index, int Mark) { return At(Index) as View; }
         public int GetSelectedObjectType2(int Index) { return Index >= 1 && Index <= items.Count ? items[Index - 1].Value : 0; }
         public int GetSelectedObjectType3(int Index, int Mark) { return GetSelectedObjectType2(Index); }
+    }
+
+    /// <summary>The options a document is opened with (GetOpenDocSpec, OpenDoc7).</summary>
+    public class SwDocumentSpecification : MarshalByRefObject, DocumentSpecification
+    {
+        public bool AutoMissingConfig { get; set; }
+        public bool AutoRepair { get; set; }
+        public object ComponentList { get; set; }
+        public string ConfigurationName { get; set; }
+        public bool CriticalDataRepair { get; set; }
+        public bool DetailingMode { get; set; }
+        public string DisplayState { get; set; }
+        public int DocumentType { get; set; }
+        public string FileName { get; set; }
+        public bool IgnoreHiddenComponents { get; set; }
+        public bool InteractiveAdvancedOpen { get; set; }
+        public bool InteractiveComponentSelection { get; set; }
+        public bool LightWeight { get; set; }
+        public bool LoadExternalReferencesInMemory { get; set; }
+        public bool LoadModel { get; set; }
+        public bool Query { get; set; }
+        public bool ReadOnly { get; set; }
+        public bool Selective { get; set; }
+        public string SheetName { get; set; }
+        public bool Silent { get; set; }
+        public bool UseLightWeightDefault { get; set; }
+        public bool UseSpeedPak { get; set; }
+        public bool ViewOnly { get; set; }
     }
 }

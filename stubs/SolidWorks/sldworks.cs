@@ -112,7 +112,7 @@ namespace SolidWorks.Interop.sldworks
         object IsSuppressed2(int Config_opt, object Config_names);
     }
 
-    public interface Component2
+    public partial interface Component2
     {
         bool ExcludeFromBOM { get; }
         Feature FirstFeature();
@@ -163,7 +163,7 @@ namespace SolidWorks.Interop.sldworks
         object GetBodies2(int BodyType, bool BVisibleOnly);
     }
 
-    public interface IAssemblyDoc
+    public partial interface IAssemblyDoc
     {
         object GetComponents(bool ToplevelOnly);
     }

@@ -98,7 +98,7 @@ namespace SolidWorks.Interop.swdocumentmgr
         object GetComponents();
     }
 
-    public interface ISwDMConfiguration14 : ISwDMConfiguration9
+    public partial interface ISwDMConfiguration14 : ISwDMConfiguration9
     {
         bool AddCustomProperty(string FieldName, SwDmCustomInfoType FieldType, string FieldValue);
         bool DeleteCustomProperty(string FieldName);

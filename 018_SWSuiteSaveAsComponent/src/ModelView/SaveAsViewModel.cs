@@ -100,8 +100,8 @@ namespace SWSuite.SaveAsComponent.ModelView
         /// <summary>
         /// Keeps each drawing's suffix after the old component name and swaps in the new name.
         /// Example: old "Bracket.SLDPRT", drawing "Bracket-A.SLDDRW", new "C:\W\Bracket (2).SLDPRT"
-        /// gives "C:\W\Bracket (2)-A.SLDDRW". Assumes each drawing file name starts with the old
-        /// component name, or at least is as long; a shorter name makes Substring throw.
+        /// gives "C:\W\Bracket (2)-A.SLDDRW". A drawing whose name does not start with the old
+        /// component name takes the new name with its own extension.
         /// </summary>
         private void CalculateNewDrawingPaths()
         {
@@ -111,7 +111,7 @@ namespace SWSuite.SaveAsComponent.ModelView
             foreach (var item in Drawings)
             {
                 var drwName = Path.GetFileName(item.OldDrawingPath);
-                var sub = drwName.Substring(oldFileName.Length, drwName.Length - oldFileName.Length);
+                var sub = drwName.StartsWith(oldFileName, StringComparison.InvariantCultureIgnoreCase) ? drwName.Substring(oldFileName.Length) : Path.GetExtension(drwName);
                 sub = fileName + sub;
                 item.NewDrawingPath = Path.Combine(dir, sub);
             }
