@@ -332,7 +332,7 @@ namespace SWSuite.LauncherComponent
 
             // The debug entry is removed for users who are not Pelnelix users, so OpenDebug_Click
             // cannot be reached through the menu.
-            if (!_Suite.GetAuthData().IsPelnelixUser)
+            if (_Suite.GetAuthData()?.IsPelnelixUser != true)
             {
                 popUps.Items.Remove(openDebugButton);
             }

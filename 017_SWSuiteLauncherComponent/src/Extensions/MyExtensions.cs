@@ -9,7 +9,6 @@ using System.Windows.Interop;
 using System.Drawing.Imaging;
 using System.Windows;
 using SWSuite.LauncherComponent.Model;
-using SWSuite.Interfaces.Services;
 
 namespace SWSuite.LauncherComponent.Extensions
 {
