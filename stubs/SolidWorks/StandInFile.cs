@@ -96,8 +96,12 @@ namespace SolidWorks.Interop.StandIn
         /// <summary>Replaces a reference path everywhere in the document.</summary>
         public void ReplaceReference(string current, string replacement)
         {
-            foreach (var a in Root.Descendants().Attributes().Where(a => (a.Name == "path" || a.Name == "document") && string.Equals(a.Value, current, StringComparison.OrdinalIgnoreCase)))
-                a.Value = replacement;
+            string full = Resolve(current);
+            foreach (var a in Root.Descendants().Attributes().Where(a => a.Name == "path" || a.Name == "document").ToList())
+            {
+                if (string.Equals(a.Value, current, StringComparison.OrdinalIgnoreCase) || (full != null && string.Equals(Resolve(a.Value), full, StringComparison.OrdinalIgnoreCase)))
+                    a.Value = replacement;
+            }
         }
 
         public void Save(string path = null)

@@ -188,13 +188,13 @@ namespace SolidWorks.Interop.sldworks
     }
 
     /// <summary>An open document: part, assembly or drawing.</summary>
-    internal class SwDocument : MarshalByRefObject, ModelDoc2, PartDoc, AssemblyDoc, DrawingDoc, IDrawingDocSheetIndexer
+    public class SwDocument : MarshalByRefObject, ModelDoc2, PartDoc, AssemblyDoc, DrawingDoc, IDrawingDocSheetIndexer
     {
         private readonly SldWorksClass app;
         private readonly SwModelView view;
         private bool dirty;
 
-        public SwDocument(SldWorksClass app, StandInFile file)
+        internal SwDocument(SldWorksClass app, StandInFile file)
         {
             this.app = app;
             File = file;
@@ -272,8 +272,15 @@ namespace SolidWorks.Interop.sldworks
 
         internal void RaiseDestroy() { DestroyNotify2?.Invoke(0); }
 
-        // PartDoc: no geometry, so no bodies.
-        public object GetBodies2(int BodyType, bool BVisibleOnly) { return null; }
+        /// <summary>The part's "body" elements of the given swBodyType_e kind ("solid" 0, "sheet" 1); null when none.</summary>
+        public object GetBodies2(int BodyType, bool BVisibleOnly)
+        {
+            var bodies = File.Root.Elements("body")
+                .Where(b => ((string)b.Attribute("kind") ?? "solid") == (BodyType == 1 ? "sheet" : "solid"))
+                .Where(b => !BVisibleOnly || ((bool?)b.Attribute("visible") ?? true))
+                .Select(b => (object)new SwBody(b)).ToArray();
+            return bodies.Length == 0 ? null : bodies;
+        }
 
         // AssemblyDoc
         public object GetComponents(bool ToplevelOnly)
@@ -492,7 +499,8 @@ namespace SolidWorks.Interop.sldworks
         public int GetSuppression2() { return (bool?)element.Attribute("suppressed") == true ? 0 : 2; }
 
         public Component2 GetParent() { return parent; }
-        public object GetMates() { return null; }
+        /// <summary>The component's "mate" elements, each with its number of mated entities.</summary>
+        public object GetMates() { var m = element.Elements("mate").Select(e => (object)new SwMate(e)).ToArray(); return m.Length == 0 ? null : m; }
 
         /// <summary>The referenced document, opened in the application; null when suppressed or missing.</summary>
         public object GetModelDoc2()
@@ -526,6 +534,23 @@ namespace SolidWorks.Interop.sldworks
 
         public override bool Equals(object obj) { return obj is SwComponent c && c.element == element && Equals(c.parent, parent); }
         public override int GetHashCode() { return element.GetHashCode(); }
+    }
+
+    internal class SwMate : MarshalByRefObject, Mate2
+    {
+        private readonly XElement element;
+        public SwMate(XElement element) { this.element = element; }
+        public int GetMateEntityCount() { return (int?)element.Attribute("entities") ?? 0; }
+        public MateEntity2 MateEntity(int Index) { return Index >= 0 && Index < GetMateEntityCount() ? new SwMateEntity() : null; }
+    }
+
+    internal class SwMateEntity : MarshalByRefObject, MateEntity2 { }
+
+    internal class SwBody : MarshalByRefObject, Body2
+    {
+        private readonly XElement element;
+        public SwBody(XElement element) { this.element = element; }
+        public bool IsSheetMetal() { return (bool?)element.Attribute("sheetMetal") ?? false; }
     }
 
     internal class SwSheet : MarshalByRefObject, Sheet
