@@ -1,8 +1,8 @@
 namespace Pelnelix.Lib.UI.WPF.Dialogs
 {
     /// <summary>
-    /// Folder picker with the WPF dialog pattern: ShowDialog gives true when a folder was chosen,
-    /// and FileName holds the folder's full path (it also sets the folder shown first).
+    /// Folder picker with the WPF dialog convention: ShowDialog returns true when a folder was
+    /// chosen, and FileName then holds its full path.
     /// </summary>
     public class FolderBrowserDialog
     {
@@ -12,11 +12,12 @@ namespace Pelnelix.Lib.UI.WPF.Dialogs
         {
             using (var dialog = new System.Windows.Forms.FolderBrowserDialog())
             {
-                dialog.SelectedPath = FileName ?? string.Empty;
+                if (!string.IsNullOrEmpty(FileName))
+                    dialog.SelectedPath = FileName;
+
                 if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
-                {
                     return false;
-                }
+
                 FileName = dialog.SelectedPath;
                 return true;
             }
