@@ -13,7 +13,7 @@ using SolidWorks.Interop.StandIn;
 namespace SolidWorks.Interop.sldworks
 {
     /// <summary>The host application stand-in.</summary>
-    public class SldWorksClass : MarshalByRefObject, SldWorks
+    public partial class SldWorksClass : MarshalByRefObject, SldWorks
     {
         private readonly List<SwDocument> documents = new List<SwDocument>();
         private SwDocument active;
@@ -188,7 +188,7 @@ namespace SolidWorks.Interop.sldworks
     }
 
     /// <summary>An open document: part, assembly or drawing.</summary>
-    public class SwDocument : MarshalByRefObject, ModelDoc2, PartDoc, AssemblyDoc, DrawingDoc, IDrawingDocSheetIndexer
+    public partial class SwDocument : MarshalByRefObject, ModelDoc2, PartDoc, AssemblyDoc, DrawingDoc, IDrawingDocSheetIndexer
     {
         private readonly SldWorksClass app;
         private readonly SwModelView view;
@@ -350,7 +350,7 @@ namespace SolidWorks.Interop.sldworks
         public object GetRootComponent3(bool Resolve) { return doc.GetType() == 2 ? new SwComponent(doc, element, null) : null; }
     }
 
-    internal class SwExtension : MarshalByRefObject, ModelDocExtension
+    internal partial class SwExtension : MarshalByRefObject, ModelDocExtension
     {
         private readonly SwDocument doc;
         public SwExtension(SwDocument doc) { this.doc = doc; }
