@@ -106,12 +106,24 @@ namespace SolidWorks.Interop.swdocumentmgr
             NewReferences = changes.Select(c => (string)c.Attribute("new")).ToArray();
         }
 
-        /// <summary>Writes the document's reference list as XML: one swFile element with an swPath per reference.</summary>
+        /// <summary>Writes the document's references as first stored (before any replacement) as XML: one swFile
+        /// element with an swPath per reference.</summary>
         public void GetXmlStream(string FileName, ref SwDmXmlDataError Error)
         {
             try
             {
-                new XDocument(new XElement("swXmlStream", file.References.Select(r => new XElement("swFile", new XAttribute("swPath", r))))).Save(FileName);
+                var changes = file.Root.Elements("changedReference").ToList();
+                Func<string, string> original = r =>
+                {
+                    for (int i = 0; i < changes.Count; i++)
+                    {
+                        var back = changes.LastOrDefault(c => string.Equals((string)c.Attribute("new"), r, StringComparison.OrdinalIgnoreCase));
+                        if (back == null) break;
+                        r = (string)back.Attribute("old");
+                    }
+                    return r;
+                };
+                new XDocument(new XElement("swXmlStream", file.References.Select(r => new XElement("swFile", new XAttribute("swPath", original(r)))))).Save(FileName);
                 Error = SwDmXmlDataError.swDmXmlDataErrorNone;
             }
             catch (Exception) { Error = SwDmXmlDataError.swDmXmlDataErrorFail; }
