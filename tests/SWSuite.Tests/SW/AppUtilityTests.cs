@@ -20,16 +20,23 @@ namespace SWSuite.Tests.SW
             File.WriteAllText(Path.Combine(dir, "sldworks.exe"), "");
             using (var k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\SolidWorks\SOLIDWORKS 2091\Setup")) k.SetValue("SolidWorks Folder", dir);
             using (var k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\SolidWorks\Licenses\Serial Numbers")) k.SetValue("SolidWorks", "0000 1111 2222 3333 4444 5555");
+            using (var k = Registry.ClassesRoot.CreateSubKey(@"SldWorks.Application\CLSID")) k.SetValue("", "{5E1F0000-0000-0000-0000-000000002091}");
+            using (var k = Registry.ClassesRoot.CreateSubKey(@"CLSID\{5E1F0000-0000-0000-0000-000000002091}")) k.SetValue("", "SldWorks 2091 x64 Application");
+            using (var k = Registry.ClassesRoot.CreateSubKey(@"CLSID\{5E1F0000-0000-0000-0000-000000002091}\ProgID")) k.SetValue("", "SldWorks.Application.99");
             try
             {
                 Assert.Contains(2091, SolidWorksProcessUtility.GetAllSolidworksMajorVersionInstalled());
                 Assert.Equal(Path.Combine(dir, "sldworks.exe"), SolidWorksProcessUtility.GetSpecificOrMajorSolidWorksVersionExePath(2091));
                 Assert.Equal("0000111122223333", AppUtility.GetSldWorksSN());
+                Assert.Equal(99, AppUtility.GetSolidWorksVersion());
+                Assert.Equal("2091", AppUtility.GetSolidWorksYearVersion());
             }
             finally
             {
                 Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\SolidWorks\SOLIDWORKS 2091");
                 Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\SolidWorks\Licenses");
+                Registry.ClassesRoot.DeleteSubKeyTree("SldWorks.Application");
+                Registry.ClassesRoot.DeleteSubKeyTree(@"CLSID\{5E1F0000-0000-0000-0000-000000002091}");
                 Directory.Delete(dir, true);
             }
         }
