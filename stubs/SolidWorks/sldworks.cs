@@ -64,7 +64,7 @@ namespace SolidWorks.Interop.sldworks
         string GetPathName();
         bool GetSaveFlag();
         string GetTitle();
-        new int GetType();
+        int GetType();
         int SaveAsSilent(string NewName, bool SaveAsCopy);
         object SelectionManager { get; }
         object VersionHistory();
