@@ -102,6 +102,7 @@ namespace SWSuite.Tests.SW
             public CustomPropertyManager get_CustomPropertyManager(string ConfigName) { return null; }
             public object GetMassProperties(int Accuracy, ref int Status) { Status = 0; return Values; }
             public int NeedsRebuild2 { get { return Rebuild; } }
+            public bool SaveAs(string Name, int Version, int Options, object ExportData, ref int Errors, ref int Warnings) { return false; }
         }
 
         [Fact]
