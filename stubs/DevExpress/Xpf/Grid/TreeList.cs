@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress tree list (DevExpress.Xpf.Grid TreeListControl, TreeListView, TreeListColumn
 // and DevExpress.Xpf.Grid.TreeList): a WPF TreeView of the ItemsSource rows, children given by the
-// view's ChildNodesSelector, each row showing its image, its text and one value per visible column.
+// view's ChildNodesSelector, each row showing its image and one value per visible column (its text
+// when there is none).
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
@@ -202,13 +203,16 @@ namespace DevExpress.Xpf.Grid
             {
                 header.Children.Add(new Image { Source = image, Width = 16, Height = 16, Margin = new Thickness(0, 0, 4, 0) });
             }
-            header.Children.Add(new TextBlock { Text = Convert.ToString(row) });
             foreach (TreeListColumn column in columns)
             {
                 if (column.Visible && view != null)
                 {
-                    header.Children.Add(new TextBlock { Text = " | " + column.Header + ": " + Convert.ToString(view.GetCellValue(column, row)) });
+                    header.Children.Add(new TextBlock { Text = column.Header + ": " + Convert.ToString(view.GetCellValue(column, row)), Margin = new Thickness(0, 0, 12, 0) });
                 }
+            }
+            if (header.Children.Count == (image != null ? 1 : 0))
+            {
+                header.Children.Add(new TextBlock { Text = Convert.ToString(row) });
             }
 
             TreeViewItem item = new TreeViewItem { Header = header, IsExpanded = ExpandAll };
