@@ -4,7 +4,7 @@ using System;
 
 namespace SolidWorks.Interop.sldworks
 {
-    public interface ISldWorks
+    public partial interface ISldWorks
     {
         object ActiveDoc { get; }
         ModelDoc2 IActiveDoc2 { get; }
@@ -51,7 +51,7 @@ namespace SolidWorks.Interop.sldworks
         ModelDoc2 ModelDoc { get; }
     }
 
-    public interface IModelDoc2
+    public partial interface IModelDoc2
     {
         ConfigurationManager ConfigurationManager { get; }
         ModelDocExtension Extension { get; }
@@ -64,7 +64,7 @@ namespace SolidWorks.Interop.sldworks
         string GetPathName();
         bool GetSaveFlag();
         string GetTitle();
-        new int GetType();
+        int GetType();
         int SaveAsSilent(string NewName, bool SaveAsCopy);
         object SelectionManager { get; }
         object VersionHistory();
@@ -72,7 +72,7 @@ namespace SolidWorks.Interop.sldworks
 
     public interface ModelDoc2 : IModelDoc2 { }
 
-    public interface ModelDocExtension
+    public partial interface ModelDocExtension
     {
         CustomPropertyManager get_CustomPropertyManager(string ConfigName);
         object GetMassProperties(int Accuracy, ref int Status);
@@ -112,7 +112,7 @@ namespace SolidWorks.Interop.sldworks
         object IsSuppressed2(int Config_opt, object Config_names);
     }
 
-    public interface Component2
+    public partial interface Component2
     {
         bool ExcludeFromBOM { get; }
         Feature FirstFeature();
@@ -158,17 +158,17 @@ namespace SolidWorks.Interop.sldworks
         int GetSelectedObjectType3(int Index, int Mark);
     }
 
-    public interface IPartDoc
+    public partial interface IPartDoc
     {
         object GetBodies2(int BodyType, bool BVisibleOnly);
     }
 
-    public interface IAssemblyDoc
+    public partial interface IAssemblyDoc
     {
         object GetComponents(bool ToplevelOnly);
     }
 
-    public interface IDrawingDoc
+    public partial interface IDrawingDoc
     {
         object GetCurrentSheet();
         object GetSheetNames();
