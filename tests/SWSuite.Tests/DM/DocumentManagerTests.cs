@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Microsoft.Win32;
 using Pelnelix.Lib.DM;
 using Pelnelix.Lib.DM.ExtensionMethods;
 using SolidWorks.Interop.swdocumentmgr;
@@ -25,9 +26,22 @@ namespace SWSuite.Tests.DM
         }
 
         [Fact]
-        public void CreatingTheApplicationIsRefusedWithoutALicenceKey()
+        public void InstalledDocumentManagerIsDetectedButCreatingItIsRefusedWithoutALicenceKey()
         {
-            Assert.Null(AppUtility.Create());
+            string server = typeof(SwDMClassFactoryClass).Assembly.Location;
+            using (var k = Registry.ClassesRoot.CreateSubKey(@"SwDocumentMgr.SwDMClassFactory\CLSID")) k.SetValue("", "{5E1F0000-0000-0000-0000-0000000000D0}");
+            using (var k = Registry.ClassesRoot.CreateSubKey(@"CLSID\{5E1F0000-0000-0000-0000-0000000000D0}\InprocServer32")) k.SetValue("", server);
+            try
+            {
+                Assert.Equal(server, AppUtility.GetDMVersion().FileName);
+                Assert.Null(AppUtility.Create());
+            }
+            finally
+            {
+                Registry.ClassesRoot.DeleteSubKeyTree("SwDocumentMgr.SwDMClassFactory");
+                Registry.ClassesRoot.DeleteSubKeyTree(@"CLSID\{5E1F0000-0000-0000-0000-0000000000D0}");
+            }
+            Assert.Null(AppUtility.GetDMVersion());
         }
 
         [Fact]
