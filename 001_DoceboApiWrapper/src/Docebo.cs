@@ -23,7 +23,8 @@ namespace DoceboApiWrapper
 
         // The  main route (end point)
         // Change it if your organziation has separate subdomain for the API communication
-        private const string BASE_ADDRESS = "https://learn.lms-tenant.example";
+        // (appSettings key "DoceboBaseAddress" in the application's configuration, read once)
+        private static readonly string BASE_ADDRESS = System.Configuration.ConfigurationManager.AppSettings["DoceboBaseAddress"] ?? "https://learn.lms-tenant.example";
 
         /// <summary>
         /// Alternative sign-in route used by Login2; its response wraps the token inside a data
