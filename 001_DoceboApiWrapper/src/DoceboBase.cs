@@ -102,7 +102,7 @@ namespace DoceboApiWrapper
 
         /// <summary>
         /// A non-null object is sent as a JSON body; null sends an empty form-encoded body. The
-        /// reader and the response it wraps are not disposed here.
+        /// reader and the response it wraps are disposed once read.
         /// </summary>
         protected T DoAuthDelete<T>(string uriString, object requestObject)
         {
@@ -113,12 +113,12 @@ namespace DoceboApiWrapper
                 var sb = new StringBuilder();
                 var jsonWriter = new JsonTextWriter(new StringWriter(sb));
                 serializer.Serialize(jsonWriter, requestObject);
-                var reader = new JsonTextReader(new StreamReader(DoAuthDelete(uriString, sb.ToString(), true)));
+                using (var reader = new JsonTextReader(new StreamReader(DoAuthDelete(uriString, sb.ToString(), true))))
                 result = serializer.Deserialize<T>(reader);
             }
             else
             {
-                var reader = new JsonTextReader(new StreamReader(DoAuthDelete(uriString, "", false)));
+                using (var reader = new JsonTextReader(new StreamReader(DoAuthDelete(uriString, "", false))))
                 result = serializer.Deserialize<T>(reader);
             }
 
@@ -161,7 +161,7 @@ namespace DoceboApiWrapper
             var sb = new StringBuilder();
             var jsonWriter = new JsonTextWriter(new StringWriter(sb));
             serializer.Serialize(jsonWriter, requestObject);
-            var reader = new JsonTextReader(new StreamReader(this.DoAuthPost(uriString, sb.ToString(), true)));
+            using (var reader = new JsonTextReader(new StreamReader(this.DoAuthPost(uriString, sb.ToString(), true))))
             return serializer.Deserialize<T>(reader);
         }
         protected Stream DoAuthPost(string uriString, string postData, bool isJsonRequest)
@@ -199,7 +199,7 @@ namespace DoceboApiWrapper
             var sb = new StringBuilder();
             var jsonWriter = new JsonTextWriter(new StringWriter(sb));
             serializer.Serialize(jsonWriter, requestObject);
-            var reader = new JsonTextReader(new StreamReader(this.DoAuthPut(uriString, sb.ToString(), true)));
+            using (var reader = new JsonTextReader(new StreamReader(this.DoAuthPut(uriString, sb.ToString(), true))))
             return serializer.Deserialize<T>(reader);
         }
         protected Stream DoAuthPut(string uriString, string postData, bool isJsonRequest)
