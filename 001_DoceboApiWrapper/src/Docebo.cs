@@ -53,7 +53,7 @@ namespace DoceboApiWrapper
         /// The branch is passed in the query string here, so DoAuthGet must be given an empty
         /// parameter string or it would append a second "?".
         /// </summary>
-        private const string BRANCH_LIST_USERS = "/manage/v1/user?branch={0}";
+        private const string BRANCH_LIST_USERS = "/manage/v1/user?branch_id={0}";
         /// <summary>
         /// Kept for BranchUsers_original, which puts the branch id in the path.
         /// </summary>
@@ -465,8 +465,7 @@ namespace DoceboApiWrapper
 
         /// <summary>
         /// Wraps the single ids in one-element lists because the endpoint takes arrays of users and
-        /// branches. Unlike the other calls, this deserializes straight into the data type rather
-        /// than a response wrapper.
+        /// branches. Like the other calls, the data type is read from inside the response wrapper.
         /// </summary>
         public ManageUserAddToBranchData UserAddToBranch(int userId, int branchId)
         {
@@ -475,11 +474,11 @@ namespace DoceboApiWrapper
             //post the request and read the response data
 
             //return the needed object
-            return DoAuthPut<ManageUserAddToBranchData>(uri, new ManageUserAddToBranchSchema()
+            return DoAuthPut<ManageUserAddToBranchResponse>(uri, new ManageUserAddToBranchSchema()
             {
                 branch_ids = new List<int>(){branchId},
                 user_ids = new List<int>(){userId}
-            });
+            }).data;
         }
 
         /// <summary>
@@ -566,7 +565,7 @@ namespace DoceboApiWrapper
 
         /// <summary>
         /// Throws FormatException if branchId is not an integer. The paging and sort values set on
-        /// request are never sent; the request goes out with only ?branch={branchId}.
+        /// request are never sent; the request goes out with only ?branch_id={branchId}.
         /// </summary>
         public ManageOrgchartGetUsersInBranchResponse BranchUsers(string branchId)
         {
