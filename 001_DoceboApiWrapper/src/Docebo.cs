@@ -23,7 +23,8 @@ namespace DoceboApiWrapper
 
         // The  main route (end point)
         // Change it if your organziation has separate subdomain for the API communication
-        private const string BASE_ADDRESS = "https://learn.lms-tenant.example";
+        // (appSettings key "DoceboBaseAddress" in the application's configuration, read once)
+        private static readonly string BASE_ADDRESS = System.Configuration.ConfigurationManager.AppSettings["DoceboBaseAddress"] ?? "https://learn.lms-tenant.example";
 
         /// <summary>
         /// Alternative sign-in route used by Login2; its response wraps the token inside a data
@@ -52,7 +53,7 @@ namespace DoceboApiWrapper
         /// The branch is passed in the query string here, so DoAuthGet must be given an empty
         /// parameter string or it would append a second "?".
         /// </summary>
-        private const string BRANCH_LIST_USERS = "/manage/v1/user?branch={0}";
+        private const string BRANCH_LIST_USERS = "/manage/v1/user?branch_id={0}";
         /// <summary>
         /// Kept for BranchUsers_original, which puts the branch id in the path.
         /// </summary>
@@ -464,8 +465,7 @@ namespace DoceboApiWrapper
 
         /// <summary>
         /// Wraps the single ids in one-element lists because the endpoint takes arrays of users and
-        /// branches. Unlike the other calls, this deserializes straight into the data type rather
-        /// than a response wrapper.
+        /// branches. Like the other calls, the data type is read from inside the response wrapper.
         /// </summary>
         public ManageUserAddToBranchData UserAddToBranch(int userId, int branchId)
         {
@@ -474,11 +474,11 @@ namespace DoceboApiWrapper
             //post the request and read the response data
 
             //return the needed object
-            return DoAuthPut<ManageUserAddToBranchData>(uri, new ManageUserAddToBranchSchema()
+            return DoAuthPut<ManageUserAddToBranchResponse>(uri, new ManageUserAddToBranchSchema()
             {
                 branch_ids = new List<int>(){branchId},
                 user_ids = new List<int>(){userId}
-            });
+            }).data;
         }
 
         /// <summary>
@@ -565,7 +565,7 @@ namespace DoceboApiWrapper
 
         /// <summary>
         /// Throws FormatException if branchId is not an integer. The paging and sort values set on
-        /// request are never sent; the request goes out with only ?branch={branchId}.
+        /// request are never sent; the request goes out with only ?branch_id={branchId}.
         /// </summary>
         public ManageOrgchartGetUsersInBranchResponse BranchUsers(string branchId)
         {
