@@ -13,7 +13,7 @@ using SolidWorks.Interop.StandIn;
 namespace SolidWorks.Interop.sldworks
 {
     /// <summary>The host application stand-in.</summary>
-    public class SldWorksClass : MarshalByRefObject, SldWorks
+    public partial class SldWorksClass : MarshalByRefObject, SldWorks
     {
         private readonly List<SwDocument> documents = new List<SwDocument>();
         private SwDocument active;

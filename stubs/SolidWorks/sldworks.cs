@@ -146,7 +146,7 @@ namespace SolidWorks.Interop.sldworks
     public interface Edge { }
     public interface Face { }
     public interface SketchPoint { }
-    public interface ITaskpaneView { }
+    public interface ITaskpaneView { bool DisplayWindowFromHandlex64(long Handle); }
 
     public interface SelectionMgr
     {
