@@ -11,8 +11,7 @@ using System.Windows.Forms.Integration;
 using System.Windows.Interop;
 using Pelnelix.Authentication.DX.WPF;
 using Pelnelix.Authentication.ServiceWrapper;
-using Pelnelix.Lib.DM;
-using Pelnelix.Lib.SW;
+using AppUtility = Pelnelix.Lib.DM.AppUtility;
 using SolidWorks.Interop.sldworks;
 using SWSuite.AddinLoader.Interfaces;
 using SWSuite.Interfaces;
@@ -274,7 +273,7 @@ namespace SWSuite
 
         public int GetMainSolidWorksVersion()
         {
-            return AppUtilities.GetVersion(_SwApp);
+            return Pelnelix.Lib.SW.AppUtility.GetVersion(_SwApp);
         }
 
         public string GetProductName()
