@@ -550,7 +550,6 @@ namespace SolidWorks.Interop.sldworks
             foreach (var target in targets) target.SetAttributeValue("path", path);
             owner.SetDirty();
         }
-        public object GetMates() { return null; }
 
         /// <summary>The referenced document, opened in the application; null when suppressed or missing.</summary>
         public object GetModelDoc2()
