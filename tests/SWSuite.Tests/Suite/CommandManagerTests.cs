@@ -79,7 +79,7 @@ namespace SWSuite.Tests.Suite
 
             Assert.Equal(new[] { 1, 2, 3 }, _swApp.Commands.Select(x => x.DocumentType));
             Assert.Equal(new[] { swDocumentTypes_e.swDocPART, swDocumentTypes_e.swDocDRAWING },
-                CommandManager.GetDocumentTypes(SWSuiteDocType.Part | SWSuiteDocType.Drawing));
+                CommandManager.GetDocumentTypes(SWSuiteDocType.Part | SWSuiteDocType.Drawing).ToArray());
         }
 
         [Fact]
