@@ -527,8 +527,6 @@ namespace SolidWorks.Interop.sldworks
         public int GetSuppression2() { return (bool?)element.Attribute("suppressed") == true ? 0 : 2; }
 
         public Component2 GetParent() { return parent; }
-        /// <summary>The component's "mate" elements, each with its number of mated entities.</summary>
-        public object GetMates() { var m = element.Elements("mate").Select(e => (object)new SwMate(e)).ToArray(); return m.Length == 0 ? null : m; }
 
         /// <summary>Selects the component in the active document.</summary>
         public bool Select4(bool Append, SelectData Data, bool ShowPopup)
@@ -550,6 +548,8 @@ namespace SolidWorks.Interop.sldworks
             foreach (var target in targets) target.SetAttributeValue("path", path);
             owner.SetDirty();
         }
+        /// <summary>The component's "mate" elements, each with its number of mated entities.</summary>
+        public object GetMates() { var m = element.Elements("mate").Select(e => (object)new SwMate(e)).ToArray(); return m.Length == 0 ? null : m; }
 
         /// <summary>The referenced document, opened in the application; null when suppressed or missing.</summary>
         public object GetModelDoc2()
