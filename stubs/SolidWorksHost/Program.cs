@@ -42,7 +42,7 @@ namespace SolidWorksHost
             Console.WriteLine("ConnectToSW...");
             if (!addin.ConnectToSW(app, 1))
             {
-                Console.WriteLine("ConnectToSW returned false: the loader loaded no add-in (see its trace above). SolidWorks' part stops here.");
+                Console.WriteLine("ConnectToSW returned false: the loader loaded no add-in (see its trace above; under Mono the suite SWSuite.dll cannot load, as its types name WPF, which Mono lacks). SolidWorks' part stops here.");
                 return 2;
             }
             object target = app.AddinCallbacks;
