@@ -62,7 +62,7 @@ namespace SWSuite
             _Settings = new SettingsStore(Path.Combine(_DataFolder, "ComponentSettings.xml"));
             _UsageStats = new UsageStats(Path.Combine(_DataFolder, "UsageStats.xml"));
             _SuiteSettings = ReadSuiteSettings(Path.Combine(GetSuiteFolder(), "SWSuite.settings"));
-            _Components = FindComponents(GetSuiteFolder());
+            _Components = ComponentFinder.Find(GetSuiteFolder());
         }
 
         public void Connect(SldWorks swApp, int cookie)
@@ -293,29 +293,6 @@ namespace SWSuite
         private static string GetSuiteFolder()
         {
             return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-        }
-
-        /// <summary>
-        /// Every class in the DLLs of the folder that implements ISWSuiteComponent, in file name order.
-        /// </summary>
-        private static List<ISWSuiteComponent> FindComponents(string folder)
-        {
-            var ret = new List<ISWSuiteComponent>();
-            foreach (string dll in Directory.GetFiles(folder, "*.dll").OrderBy(x => x, StringComparer.OrdinalIgnoreCase))
-            {
-                Type[] types;
-                try
-                {
-                    types = Assembly.LoadFrom(dll).GetTypes();
-                }
-                catch (BadImageFormatException)
-                {
-                    continue;
-                }
-                ret.AddRange(types.Where(x => x.IsClass && !x.IsAbstract && typeof(ISWSuiteComponent).IsAssignableFrom(x))
-                    .Select(x => (ISWSuiteComponent)Activator.CreateInstance(x)));
-            }
-            return ret;
         }
 
         /// <summary>
