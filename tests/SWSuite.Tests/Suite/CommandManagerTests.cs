@@ -1,92 +1,75 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
-using SWSuite.Interfaces;
 using SWSuite.Interfaces.Model;
 using Xunit;
+using ArchiveCommander = SWSuite.ArchiveCommanderComponent.MainClass;
+using SaveAs = SWSuite.SaveAsComponent.MainClass;
 
 namespace SWSuite.Tests.Suite
 {
+    /// <summary>
+    /// The components connect to the command manager as the suite connects them (no suite object
+    /// is handed in: its class needs WPF); no test class here implements a suite interface.
+    /// </summary>
     public class CommandManagerTests : IDisposable
     {
-        private readonly string _iconFolder = Path.Combine(Path.GetTempPath(), "swsuite-icons-" + Guid.NewGuid().ToString("N"));
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "swsuite-commands-" + Guid.NewGuid().ToString("N"));
         private readonly SldWorksClass _swApp = new SldWorksClass();
 
         public void Dispose()
         {
-            if (Directory.Exists(_iconFolder))
-                Directory.Delete(_iconFolder, true);
-        }
-
-        /// <summary>Answers as a component does and records the ids it is called with.</summary>
-        private class Responder : ISWSuiteComponentCallbackResponder
-        {
-            public readonly List<int> Called = new List<int>();
-            public int Enabled = 1;
-
-            public bool Callback(int callBackId, IntPtr mainWindowHandle)
-            {
-                Called.Add(callBackId);
-                return true;
-            }
-
-            public int CallbackEnabled(int callBackId, IntPtr mainWindowHandle)
-            {
-                return Enabled;
-            }
+            if (Directory.Exists(_folder))
+                Directory.Delete(_folder, true);
         }
 
         [Fact]
-        public void Commands_are_numbered_registered_under_the_loader_names_and_routed_to_their_component()
+        public void Components_commands_are_numbered_registered_under_the_loader_names_and_routed_back()
         {
-            var manager = new CommandManager(_swApp, 7, _iconFolder);
-            var first = new Responder();
-            var second = new Responder { Enabled = 0 };
+            var manager = new CommandManager(_swApp, 7, Path.Combine(_folder, "Icons"));
+            var archiveCommander = new ArchiveCommander();
+            archiveCommander.Connect(_swApp, 7, null, manager, true);
+            new SaveAs().Connect(_swApp, 7, null, manager, true);
 
-            int popup = manager.AddMenuPopupItem(first, swDocumentTypes_e.swDocASSEMBLY, swSelectType_e.swSelCOMPONENTS, "Save as", "Saves");
-            int command;
-            using (var icon = new Bitmap(16, 16))
-                command = manager.AddCommand(second, SWSuiteDocType.Assembly, swCommandItemType_e.swMenuItem | swCommandItemType_e.swToolbarItem, "Export", "Exports", icon);
-
-            Assert.Equal(0, popup);
-            Assert.Equal(1, command);
-            Assert.Equal(new[] { "popup:8", "menu", "toolbar:IxneVio SW" }, _swApp.Commands.Select(x => x.Kind));
-            Assert.Equal(new[] { "CallBack0", "CallBack1", "CallBack1" }, _swApp.Commands.Select(x => x.Callback));
-            Assert.Equal(new[] { "CallBackEnabled0", "CallBackEnabled1", "CallBackEnabled1" }, _swApp.Commands.Select(x => x.EnableMethod));
+            Assert.Equal(0, archiveCommander.CallBackId);
+            Assert.Equal(new[] { "menu", "menu", "menu", "toolbar:IxneVio SW", "popup:8", "popup:8", "menu", "toolbar:IxneVio SW" },
+                _swApp.Commands.Select(x => x.Kind));
+            Assert.Equal(new[] { 1, 2, 3, 0, 2, 1, 2, 0 }, _swApp.Commands.Select(x => x.DocumentType));
+            Assert.Equal(new[] { 0, 0, 0, 0, 1, 2, 3, 3 }.Select(n => "CallBack" + n), _swApp.Commands.Select(x => x.Callback));
+            Assert.Equal(new[] { 0, 0, 0, 0, 1, 2, 3, 3 }.Select(n => "CallBackEnabled" + n), _swApp.Commands.Select(x => x.EnableMethod));
             Assert.All(_swApp.Commands, x => Assert.Equal(7, x.Cookie));
-            StandInCommand menu = _swApp.Commands[1];
-            Assert.Equal((int)swDocumentTypes_e.swDocASSEMBLY, menu.DocumentType);
-            Assert.Equal("Export@IxneVio SW", menu.Name);
-            Assert.True(File.Exists(menu.Bitmap));
+            Assert.EndsWith("@IxneVio SW", _swApp.Commands[0].Name);
+            Assert.True(File.Exists(_swApp.Commands[0].Bitmap));
 
-            Assert.True(manager.CallBack(command, IntPtr.Zero));
-            Assert.Equal(0, manager.CallBackEnabled(command, IntPtr.Zero));
-            Assert.Equal(1, manager.CallBackEnabled(popup, IntPtr.Zero));
-            Assert.Empty(first.Called);
-            Assert.Equal(new[] { 1 }, second.Called);
+            // With no document open, both components disable their commands.
+            Assert.Equal(0, manager.CallBackEnabled(0, IntPtr.Zero));
+            Assert.Equal(0, manager.CallBackEnabled(3, IntPtr.Zero));
+            Directory.CreateDirectory(_folder);
+            string part = Path.Combine(_folder, "part.sldprt");
+            File.WriteAllText(part, "<document type=\"part\"><configuration name=\"Default\"/></document>");
+            int errors = 0, warnings = 0;
+            Assert.NotNull(_swApp.OpenDoc6(part, 1, 0, "", ref errors, ref warnings));
+            Assert.Equal(1, manager.CallBackEnabled(0, IntPtr.Zero));
+            Assert.Equal(1, manager.CallBackEnabled(3, IntPtr.Zero));
         }
 
         [Fact]
-        public void A_command_for_no_document_type_is_shown_with_every_document()
+        public void Document_types_map_to_SolidWorks_ones_and_no_type_means_every_document()
         {
-            var manager = new CommandManager(_swApp, 1, _iconFolder);
-
-            manager.AddCommand(new Responder(), SWSuiteDocType.Undefined, swCommandItemType_e.swMenuItem, "Archive", "", null);
-
-            Assert.Equal(new[] { 1, 2, 3 }, _swApp.Commands.Select(x => x.DocumentType));
             Assert.Equal(new[] { swDocumentTypes_e.swDocPART, swDocumentTypes_e.swDocDRAWING },
                 CommandManager.GetDocumentTypes(SWSuiteDocType.Part | SWSuiteDocType.Drawing).ToArray());
+            Assert.Equal(new[] { swDocumentTypes_e.swDocPART, swDocumentTypes_e.swDocASSEMBLY, swDocumentTypes_e.swDocDRAWING },
+                CommandManager.GetDocumentTypes(SWSuiteDocType.Undefined).ToArray());
         }
 
         [Fact]
-        public void Past_the_loader_callbacks_no_command_is_registered_and_unknown_ids_do_nothing()
+        public void Past_the_loader_callbacks_no_command_is_registered_and_unknown_ids_reach_no_component()
         {
-            var manager = new CommandManager(_swApp, 1, _iconFolder);
-            var responder = new Responder();
+            var manager = new CommandManager(_swApp, 1, null);
+            // Not connected: its Callback would fail without a suite, so a wrong route shows.
+            var responder = new ArchiveCommander();
             for (int i = 0; i < CommandManager.MaxCommands; i++)
                 Assert.Equal(i, manager.AddMenuPopupItem(responder, swDocumentTypes_e.swDocPART, swSelectType_e.swSelFACES, "Item" + i, ""));
 
@@ -97,8 +80,7 @@ namespace SWSuite.Tests.Suite
 
             Assert.False(manager.CallBack(-1, IntPtr.Zero));
             Assert.False(manager.CallBack(CommandManager.MaxCommands, IntPtr.Zero));
-            Assert.Equal(0, manager.CallBackEnabled(-1, IntPtr.Zero));
-            Assert.Empty(responder.Called);
+            Assert.Equal(0, manager.CallBackEnabled(CommandManager.MaxCommands, IntPtr.Zero));
         }
     }
 }
