@@ -5,8 +5,8 @@ using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
 using SWSuite.Interfaces.Model;
 using Xunit;
-using ArchiveCommander = SWSuite.ArchiveCommanderComponent.MainClass;
-using SaveAs = SWSuite.SaveAsComponent.MainClass;
+using ArchiveCommanderClass = SWSuite.ArchiveCommanderComponent.MainClass;
+using SaveAsClass = SWSuite.SaveAsComponent.MainClass;
 
 namespace SWSuite.Tests.Suite
 {
@@ -29,9 +29,9 @@ namespace SWSuite.Tests.Suite
         public void Components_commands_are_numbered_registered_under_the_loader_names_and_routed_back()
         {
             var manager = new CommandManager(_swApp, 7, Path.Combine(_folder, "Icons"));
-            var archiveCommander = new ArchiveCommander();
+            var archiveCommander = new ArchiveCommanderClass();
             archiveCommander.Connect(_swApp, 7, null, manager, true);
-            new SaveAs().Connect(_swApp, 7, null, manager, true);
+            new SaveAsClass().Connect(_swApp, 7, null, manager, true);
 
             Assert.Equal(0, archiveCommander.CallBackId);
             Assert.Equal(new[] { "menu", "menu", "menu", "toolbar:IxneVio SW", "popup:8", "popup:8", "menu", "toolbar:IxneVio SW" },
@@ -69,7 +69,7 @@ namespace SWSuite.Tests.Suite
         {
             var manager = new CommandManager(_swApp, 1, null);
             // Not connected: its Callback would fail without a suite, so a wrong route shows.
-            var responder = new ArchiveCommander();
+            var responder = new ArchiveCommanderClass();
             for (int i = 0; i < CommandManager.MaxCommands; i++)
                 Assert.Equal(i, manager.AddMenuPopupItem(responder, swDocumentTypes_e.swDocPART, swSelectType_e.swSelFACES, "Item" + i, ""));
 
