@@ -1,5 +1,5 @@
 // Stand-in for SolidWorks' part: creates the stand-in application, loads the add-in loader (011)
-// through ConnectToSW, optionally opens a stand-in document, sends one idle notification, runs
+// through ConnectToSW, lists the commands the add-in registered, optionally opens a stand-in document, sends one idle notification, runs
 // CallBackEnabledN/CallBackN by name on the object the add-in handed to SetAddinCallbackInfo2, as
 // SolidWorks does for a menu or toolbar item, and unloads the add-in with DisconnectFromSW.
 using System;
@@ -47,6 +47,10 @@ namespace SolidWorksHost
             }
             object target = app.AddinCallbacks;
             Console.WriteLine("The add-in is loaded; its callback object is " + (target == null ? "missing" : target.GetType().FullName) + ".");
+            foreach (StandInCommand command in app.Commands)
+            {
+                Console.WriteLine("Command (" + command.Kind + "): " + command.Name + " -> " + command.Callback + " / " + command.EnableMethod);
+            }
             foreach (string message in app.Messages)
             {
                 Console.WriteLine("Message to the user: " + message);
