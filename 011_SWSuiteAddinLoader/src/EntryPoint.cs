@@ -109,25 +109,7 @@ namespace SWSuite.AddinLoader
                 // exception below, which is reported in a message box.
                 if (!string.IsNullOrWhiteSpace(addinFullPath))
                 {
-                    try
-                    {
-                        CreateSeparatedAppDomain(addinFullPath);
-                        _Proxy.ExecuteShellCommands(files);
-                    }
-                    catch (Exception ex)
-                    {
-                        Trace.WriteLine(ex.ToString());
-                        _Proxy = null;
-                        _AddinFullPath = null;
-                        _AddinPath = null;
-                        // The old domain is unloaded before the retry creates a new one, so
-                        // assemblies from the failed add-in are released.
-                        if (_RemoteDomain != null)
-                            AppDomain.Unload(_RemoteDomain);
-                        addinFullPath = searcher.SearchNativeAddinByPath();
-                        CreateSeparatedAppDomain(addinFullPath);
-                        _Proxy.ExecuteShellCommands(files);
-                    }
+                    LoadAddin(searcher, addinFullPath, () => _Proxy.ExecuteShellCommands(files));
                 }
                 else
                 {
@@ -145,6 +127,32 @@ namespace SWSuite.AddinLoader
         }
 
 
+        /// <summary>
+        /// Loads the add-in in its own domain and runs start on it; when that fails, the native
+        /// add-in is loaded in a new domain and start runs again.
+        /// </summary>
+        private void LoadAddin(AddinSearcher searcher, string addinFullPath, Action start)
+        {
+            try
+            {
+                CreateSeparatedAppDomain(addinFullPath);
+                start();
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine(ex.ToString());
+                _Proxy = null;
+                _AddinFullPath = null;
+                _AddinPath = null;
+                // The old domain is unloaded before the retry creates a new one, so
+                // assemblies from the failed add-in are released.
+                if (_RemoteDomain != null)
+                    AppDomain.Unload(_RemoteDomain);
+                addinFullPath = searcher.SearchNativeAddinByPath();
+                CreateSeparatedAppDomain(addinFullPath);
+                start();
+            }
+        }
 
         private void CreateSeparatedAppDomain(string addinPath)
         {
@@ -2928,23 +2936,7 @@ namespace SWSuite.AddinLoader
                 {
                     throw new Exception("Addin non trovato");
                 }
-                try
-                {
-                    CreateSeparatedAppDomain(addinFullPath);
-                    _Proxy.Connect(SwApp, Cookie);
-                }
-                catch (Exception ex)
-                {
-                    Trace.WriteLine(ex.ToString());
-                    _Proxy = null;
-                    _AddinFullPath = null;
-                    _AddinPath = null;
-                    if (_RemoteDomain != null)
-                        AppDomain.Unload(_RemoteDomain);
-                    addinFullPath = searcher.SearchNativeAddinByPath();
-                    CreateSeparatedAppDomain(addinFullPath);
-                    _Proxy.Connect(SwApp, Cookie);
-                }
+                LoadAddin(searcher, addinFullPath, () => _Proxy.Connect(SwApp, Cookie));
                 SwApp.OnIdleNotify += SwApp_OnIdleNotify;
                 return true;
             }
