@@ -50,7 +50,7 @@ namespace SWSuite.Tests.Loader
             new FastZip().CreateZip(Path.Combine(Addins, name + ".zip"), content, false, null);
         }
 
-        /// <summary>An add-in zip whose SWSuite.dll is this test assembly, so FakeSuite is the suite.</summary>
+        /// <summary>An add-in zip whose SWSuite.dll is the FakeSuite assembly, so FakeSuite is the suite.</summary>
         public void AddFakeSuite(string name)
         {
             AddZip(name, ("SWSuite.dll", typeof(FakeSuite).Assembly.Location));
