@@ -166,10 +166,7 @@ namespace SolidWorks.Interop.swdocumentmgr
         /// <summary>Sets an existing property; false when it is missing or the value does not fit its type.</summary>
         public static bool Set(StandInProperties props, string name, string value)
         {
-            var p = props.Find(name);
-            if (p == null || !StandInProperties.Fits(props.TypeOf(p), value)) return false;
-            p.SetAttributeValue("value", value ?? "");
-            return true;
+            return props.Set(name, value) == 0;
         }
 
         public static object Image(byte[] data, out SwDmPreviewError result)

@@ -174,6 +174,16 @@ namespace SolidWorks.Interop.StandIn
             return true;
         }
 
+        /// <summary>Sets an existing property's value: 0 set, 1 no such property, 2 the value does not fit its type.</summary>
+        public int Set(string name, string value)
+        {
+            var p = Find(name);
+            if (p == null) return 1;
+            if (!Fits(TypeOf(p), value)) return 2;
+            p.SetAttributeValue("value", value ?? "");
+            return 0;
+        }
+
         public bool Delete(string name)
         {
             var p = Find(name);

@@ -453,12 +453,9 @@ namespace SolidWorks.Interop.sldworks
 
         public int Set2(string FieldName, string FieldValue)
         {
-            var p = props.Find(FieldName);
-            if (p == null) return 1;
-            if (!StandInProperties.Fits(props.TypeOf(p), FieldValue)) return 2;
-            p.SetAttributeValue("value", FieldValue ?? "");
-            doc.SetDirty();
-            return 0;
+            int result = props.Set(FieldName, FieldValue);
+            if (result == 0) doc.SetDirty();
+            return result;
         }
     }
 
