@@ -288,6 +288,16 @@ namespace SolidWorks.Interop.sldworks
 
         internal void RaiseDestroy() { DestroyNotify2?.Invoke(0); }
 
+        /// <summary>Opens a file this document refers to in the application, leaving the active document as it was; null when missing.</summary>
+        internal SwDocument OpenReference(string reference, string configuration)
+        {
+            var path = File.Resolve(reference);
+            var current = app.ActiveDoc as ModelDoc2;
+            var result = path == null ? null : app.Open(path, configuration);
+            app.ActivateDoc(current);
+            return result;
+        }
+
         /// <summary>The part's "body" elements of the given swBodyType_e kind ("solid" 0, "sheet" 1); null when none.</summary>
         public object GetBodies2(int BodyType, bool BVisibleOnly)
         {
@@ -553,11 +563,7 @@ namespace SolidWorks.Interop.sldworks
         {
             if (IsRoot) return owner;
             if (GetSuppression2() == 0) return null;
-            var path = owner.File.Resolve((string)element.Attribute("path"));
-            var current = owner.App.ActiveDoc;
-            var doc = path == null ? null : owner.App.Open(path, ReferencedConfiguration);
-            owner.App.ActivateDoc(current as ModelDoc2);
-            return doc;
+            return owner.OpenReference((string)element.Attribute("path"), ReferencedConfiguration);
         }
 
         public object GetModelDoc() { return GetModelDoc2(); }
@@ -617,17 +623,7 @@ namespace SolidWorks.Interop.sldworks
         public string ReferencedConfiguration { get { return (string)element.Attribute("configuration") ?? ""; } }
 
         /// <summary>The document shown in the view, opened in the application; null when missing.</summary>
-        public ModelDoc2 ReferencedDocument
-        {
-            get
-            {
-                var path = doc.File.Resolve((string)element.Attribute("document"));
-                var current = doc.App.ActiveDoc as ModelDoc2;
-                var result = path == null ? null : doc.App.Open(path, ReferencedConfiguration);
-                doc.App.ActivateDoc(current);
-                return result;
-            }
-        }
+        public ModelDoc2 ReferencedDocument { get { return doc.OpenReference((string)element.Attribute("document"), ReferencedConfiguration); } }
     }
 
     /// <summary>The user's selection: the stand-in's user selects through Select.</summary>
