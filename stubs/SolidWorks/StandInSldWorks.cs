@@ -71,7 +71,7 @@ namespace SolidWorks.Interop.sldworks
         public ModelDoc2 OpenDoc7(DocumentSpecification Specification)
         {
             var doc = Open(Specification.FileName, Specification.ConfigurationName);
-            if (doc != null && doc.File.Sheet(Specification.SheetName) != null) doc.ActiveSheetName = StandInFile.Name(doc.File.Sheet(Specification.SheetName));
+            if (doc != null) doc.ActivateSheet(Specification.SheetName);
             if (doc != null) doc.OpenSpecification = Specification;
             return doc;
         }
