@@ -62,6 +62,9 @@ namespace SolidWorks.Interop.StandIn
 
         public static string Name(XElement e) { return (string)e?.Attribute("name"); }
 
+        /// <summary>The document's version history ("history" entries).</summary>
+        public string[] History { get { return Root.Elements("history").Select(h => h.Value).ToArray(); } }
+
         /// <summary>Paths this document refers to: components, drawing views and listed references.</summary>
         public List<string> References
         {

@@ -170,7 +170,7 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>Version history of a file on disk (the "history" entries of the stand-in document).</summary>
         public object VersionHistory(string FileName)
         {
-            try { return StandInFile.Load(FileName).Root.Elements("history").Select(h => h.Value).ToArray(); }
+            try { return StandInFile.Load(FileName).History; }
             catch (Exception) { return null; }
         }
 
@@ -252,7 +252,7 @@ namespace SolidWorks.Interop.sldworks
         public object GetFirstModelView() { return view; }
         public object GetNext() { return app.NextDocument(this); }
         public object SelectionManager { get { return Selection; } }
-        public object VersionHistory() { return File.Root.Elements("history").Select(h => h.Value).ToArray(); }
+        public object VersionHistory() { return File.History; }
 
         /// <summary>Saves the document to its own file, raising the save notifications.</summary>
         public bool Save3(int Options, ref int Errors, ref int Warnings)
