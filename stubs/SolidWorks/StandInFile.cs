@@ -62,6 +62,9 @@ namespace SolidWorks.Interop.StandIn
 
         public static string Name(XElement e) { return (string)e?.Attribute("name"); }
 
+        /// <summary>The document's version history ("history" entries).</summary>
+        public string[] History { get { return Root.Elements("history").Select(h => h.Value).ToArray(); } }
+
         /// <summary>Paths this document refers to: components, drawing views and listed references.</summary>
         public List<string> References
         {
@@ -172,6 +175,16 @@ namespace SolidWorks.Interop.StandIn
                 new XAttribute("type", StandInFile.PropertyTypeNames[type >= 0 && type < StandInFile.PropertyTypeNames.Length ? type : 1]),
                 new XAttribute("value", value ?? "")));
             return true;
+        }
+
+        /// <summary>Sets an existing property's value: 0 set, 1 no such property, 2 the value does not fit its type.</summary>
+        public int Set(string name, string value)
+        {
+            var p = Find(name);
+            if (p == null) return 1;
+            if (!Fits(TypeOf(p), value)) return 2;
+            p.SetAttributeValue("value", value ?? "");
+            return 0;
         }
 
         public bool Delete(string name)

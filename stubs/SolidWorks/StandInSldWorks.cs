@@ -71,7 +71,7 @@ namespace SolidWorks.Interop.sldworks
         public ModelDoc2 OpenDoc7(DocumentSpecification Specification)
         {
             var doc = Open(Specification.FileName, Specification.ConfigurationName);
-            if (doc != null && doc.File.Sheet(Specification.SheetName) != null) doc.ActiveSheetName = StandInFile.Name(doc.File.Sheet(Specification.SheetName));
+            if (doc != null) doc.ActivateSheet(Specification.SheetName);
             if (doc != null) doc.OpenSpecification = Specification;
             return doc;
         }
@@ -170,7 +170,7 @@ namespace SolidWorks.Interop.sldworks
         /// <summary>Version history of a file on disk (the "history" entries of the stand-in document).</summary>
         public object VersionHistory(string FileName)
         {
-            try { return StandInFile.Load(FileName).Root.Elements("history").Select(h => h.Value).ToArray(); }
+            try { return StandInFile.Load(FileName).History; }
             catch (Exception) { return null; }
         }
 
@@ -252,7 +252,7 @@ namespace SolidWorks.Interop.sldworks
         public object GetFirstModelView() { return view; }
         public object GetNext() { return app.NextDocument(this); }
         public object SelectionManager { get { return Selection; } }
-        public object VersionHistory() { return File.Root.Elements("history").Select(h => h.Value).ToArray(); }
+        public object VersionHistory() { return File.History; }
 
         /// <summary>Saves the document to its own file, raising the save notifications.</summary>
         public bool Save3(int Options, ref int Errors, ref int Warnings)
@@ -287,6 +287,16 @@ namespace SolidWorks.Interop.sldworks
         }
 
         internal void RaiseDestroy() { DestroyNotify2?.Invoke(0); }
+
+        /// <summary>Opens a file this document refers to in the application, leaving the active document as it was; null when missing.</summary>
+        internal SwDocument OpenReference(string reference, string configuration)
+        {
+            var path = File.Resolve(reference);
+            var current = app.ActiveDoc as ModelDoc2;
+            var result = path == null ? null : app.Open(path, configuration);
+            app.ActivateDoc(current);
+            return result;
+        }
 
         /// <summary>The part's "body" elements of the given swBodyType_e kind ("solid" 0, "sheet" 1); null when none.</summary>
         public object GetBodies2(int BodyType, bool BVisibleOnly)
@@ -453,12 +463,9 @@ namespace SolidWorks.Interop.sldworks
 
         public int Set2(string FieldName, string FieldValue)
         {
-            var p = props.Find(FieldName);
-            if (p == null) return 1;
-            if (!StandInProperties.Fits(props.TypeOf(p), FieldValue)) return 2;
-            p.SetAttributeValue("value", FieldValue ?? "");
-            doc.SetDirty();
-            return 0;
+            int result = props.Set(FieldName, FieldValue);
+            if (result == 0) doc.SetDirty();
+            return result;
         }
     }
 
@@ -556,11 +563,7 @@ namespace SolidWorks.Interop.sldworks
         {
             if (IsRoot) return owner;
             if (GetSuppression2() == 0) return null;
-            var path = owner.File.Resolve((string)element.Attribute("path"));
-            var current = owner.App.ActiveDoc;
-            var doc = path == null ? null : owner.App.Open(path, ReferencedConfiguration);
-            owner.App.ActivateDoc(current as ModelDoc2);
-            return doc;
+            return owner.OpenReference((string)element.Attribute("path"), ReferencedConfiguration);
         }
 
         public object GetModelDoc() { return GetModelDoc2(); }
@@ -620,17 +623,7 @@ namespace SolidWorks.Interop.sldworks
         public string ReferencedConfiguration { get { return (string)element.Attribute("configuration") ?? ""; } }
 
         /// <summary>The document shown in the view, opened in the application; null when missing.</summary>
-        public ModelDoc2 ReferencedDocument
-        {
-            get
-            {
-                var path = doc.File.Resolve((string)element.Attribute("document"));
-                var current = doc.App.ActiveDoc as ModelDoc2;
-                var result = path == null ? null : doc.App.Open(path, ReferencedConfiguration);
-                doc.App.ActivateDoc(current);
-                return result;
-            }
-        }
+        public ModelDoc2 ReferencedDocument { get { return doc.OpenReference((string)element.Attribute("document"), ReferencedConfiguration); } }
     }
 
     /// <summary>The user's selection: the stand-in's user selects through Select.</summary>
