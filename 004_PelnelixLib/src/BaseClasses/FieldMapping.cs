@@ -38,8 +38,6 @@ namespace Pelnelix.Lib.BaseClasses
         /// </summary>
         public class FieldMappingInfo
         {
-            private int toFieldIndex = -1;
-
             public FieldMappingInfo(string fromFieldName)
             {
                 this.FromFieldName = fromFieldName;
@@ -83,13 +81,9 @@ namespace Pelnelix.Lib.BaseClasses
             /// <summary>
             /// Impostando l'indice la destinazione diventa per indice
             /// </summary>
-            public int ToFieldIndex
-            {
-                get { return this.toFieldIndex; }
-                set { this.toFieldIndex = value; this.ToIsByIndex = value >= 0; }
-            }
+            public int ToFieldIndex { get; set; } = -1;
 
-            public bool ToIsByIndex { get; private set; }
+            public bool ToIsByIndex { get { return this.ToFieldIndex >= 0; } }
             public bool ToIsByName { get { return !this.ToIsByIndex; } }
 
             /// <summary>
