@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using SWSuite.Tests.SoftwareUpdate;
 using DoceboClient = DoceboApiWrapper.Docebo;
 
 namespace SWSuite.Tests.Docebo
@@ -25,10 +26,7 @@ namespace SWSuite.Tests.Docebo
         public DoceboServer()
         {
             var dir = Path.GetDirectoryName(new Uri(typeof(DoceboServer).Assembly.CodeBase).LocalPath);
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            var port = UpdateServerProcess.FreePort();
 
             var info = new ProcessStartInfo("mono", $"\"{Path.Combine(dir, "DoceboStandIn.exe")}\" {port} \"{Path.Combine(dir, "lms-data.json")}\" {User} \"{Password}\"")
             {
