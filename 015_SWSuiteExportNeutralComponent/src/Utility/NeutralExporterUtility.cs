@@ -164,6 +164,9 @@ namespace SWSuite.ExportNeutralComponent.Utility
                         task.Done = true;
                     }
                     processed += component.Exports.Count;
+                    foreach (ComponentInfo occurrence in occurrences)
+                        occurrence.UpdateExportStatus();
+                    dialog.SetPercentage(total > 0 ? processed * 100.0 / total : 100);
                 }
                 else
                 {
@@ -196,10 +199,6 @@ namespace SWSuite.ExportNeutralComponent.Utility
                     if (anyDone)
                         exportedDocuments++;
                 }
-
-                foreach (ComponentInfo occurrence in occurrences)
-                    occurrence.UpdateExportStatus();
-                dialog.SetPercentage(total > 0 ? processed * 100.0 / total : 100);
             }
 
             var allTasks = documents.SelectMany(x => x.First().Exports).ToList();
