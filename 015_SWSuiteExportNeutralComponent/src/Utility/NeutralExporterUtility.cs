@@ -138,10 +138,9 @@ namespace SWSuite.ExportNeutralComponent.Utility
 
             // Occurrences of one key share the same task objects, so the first occurrence holds
             // every task of that document.
-            List<List<ComponentInfo>> documents = tree.FlatList.Values.Where(x => x.First().Exports.Count > 0).ToList();
-            int total = documents.Sum(x => x.First().Exports.Count);
+            List<List<ComponentInfo>> documents = tree.FlatList.Values.Where(x => x.First().TotalConversion > 0).ToList();
+            int total = documents.Sum(x => x.First().TotalConversion);
             int processed = 0;
-            int exportedDocuments = 0;
 
             dialog.AddLogEntry(string.Format(Strings.TotalConversion, total), ISWSuiteProgressDialogLogEntryType.Info);
             dialog.SetPercentage(0);
@@ -170,7 +169,6 @@ namespace SWSuite.ExportNeutralComponent.Utility
                 }
                 else
                 {
-                    bool anyDone = false;
                     try
                     {
                         foreach (ExportTask task in component.Exports)
@@ -179,10 +177,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
                                 break;
 
                             if (ExportOneTask(dialog, app, model, component, task, profile))
-                            {
                                 stats.IncrementStats(task.ExportRule.GetExportType());
-                                anyDone = true;
-                            }
                             processed++;
                             foreach (ComponentInfo occurrence in occurrences)
                                 occurrence.UpdateExportStatus();
@@ -196,16 +191,13 @@ namespace SWSuite.ExportNeutralComponent.Utility
                         else
                             ShowConfigurationOrSheet(model, component, component.ActiveConfiguration);
                     }
-                    if (anyDone)
-                        exportedDocuments++;
                 }
             }
 
-            var allTasks = documents.SelectMany(x => x.First().Exports).ToList();
-            dialog.AddLogEntry(string.Format(Strings.TotalConversionDone, allTasks.Count(x => x.Done && !x.DoneWithError)), ISWSuiteProgressDialogLogEntryType.Info);
-            int failed = allTasks.Count(x => x.Done && x.DoneWithError);
+            dialog.AddLogEntry(string.Format(Strings.TotalConversionDone, documents.Sum(x => x.First().TotalOkConversion)), ISWSuiteProgressDialogLogEntryType.Info);
+            int failed = documents.Sum(x => x.First().TotalKoConversion);
             dialog.AddLogEntry(string.Format(Strings.TotalConversionError, failed), failed > 0 ? ISWSuiteProgressDialogLogEntryType.Error : ISWSuiteProgressDialogLogEntryType.Info);
-            dialog.AddLogEntry(string.Format(Strings.TotalExportedDocuments, exportedDocuments), ISWSuiteProgressDialogLogEntryType.Info);
+            dialog.AddLogEntry(string.Format(Strings.TotalExportedDocuments, documents.Count(x => x.First().TotalOkConversion > 0)), ISWSuiteProgressDialogLogEntryType.Info);
             if (dialog.StopPending)
                 dialog.AddLogEntry(Strings.OperationAbortedByUser, ISWSuiteProgressDialogLogEntryType.Warning);
             else
