@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Pelnelix.Lib.SW;
 using Pelnelix.Lib.SW.Utilities;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
@@ -46,8 +47,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
             if (profile == null)
                 return;
 
-            int docType = _Model.GetType();
-            if (docType != (int)swDocumentTypes_e.swDocPART && docType != (int)swDocumentTypes_e.swDocASSEMBLY && docType != (int)swDocumentTypes_e.swDocDRAWING)
+            if (!ModelDocUtility.IsPartOrAssembly(_Model) && !ModelDocUtility.IsDrawing(_Model))
             {
                 dialog.AddLogEntry(string.Format(Strings.NotSupportedModel, _Model.GetPathName()), ISWSuiteProgressDialogLogEntryType.Error);
                 return;
