@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Pelnelix.Lib.SW;
 using Pelnelix.Lib.SW.Utilities;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
@@ -46,8 +47,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
             if (profile == null)
                 return;
 
-            int docType = _Model.GetType();
-            if (docType != (int)swDocumentTypes_e.swDocPART && docType != (int)swDocumentTypes_e.swDocASSEMBLY && docType != (int)swDocumentTypes_e.swDocDRAWING)
+            if (!ModelDocUtility.IsPartOrAssembly(_Model) && !ModelDocUtility.IsDrawing(_Model))
             {
                 dialog.AddLogEntry(string.Format(Strings.NotSupportedModel, _Model.GetPathName()), ISWSuiteProgressDialogLogEntryType.Error);
                 return;
@@ -138,10 +138,9 @@ namespace SWSuite.ExportNeutralComponent.Utility
 
             // Occurrences of one key share the same task objects, so the first occurrence holds
             // every task of that document.
-            List<List<ComponentInfo>> documents = tree.FlatList.Values.Where(x => x.First().Exports.Count > 0).ToList();
-            int total = documents.Sum(x => x.First().Exports.Count);
+            List<List<ComponentInfo>> documents = tree.FlatList.Values.Where(x => x.First().TotalConversion > 0).ToList();
+            int total = documents.Sum(x => x.First().TotalConversion);
             int processed = 0;
-            int exportedDocuments = 0;
 
             dialog.AddLogEntry(string.Format(Strings.TotalConversion, total), ISWSuiteProgressDialogLogEntryType.Info);
             dialog.SetPercentage(0);
@@ -164,10 +163,12 @@ namespace SWSuite.ExportNeutralComponent.Utility
                         task.Done = true;
                     }
                     processed += component.Exports.Count;
+                    foreach (ComponentInfo occurrence in occurrences)
+                        occurrence.UpdateExportStatus();
+                    dialog.SetPercentage(total > 0 ? processed * 100.0 / total : 100);
                 }
                 else
                 {
-                    bool anyDone = false;
                     try
                     {
                         foreach (ExportTask task in component.Exports)
@@ -176,10 +177,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
                                 break;
 
                             if (ExportOneTask(dialog, app, model, component, task, profile))
-                            {
                                 stats.IncrementStats(task.ExportRule.GetExportType());
-                                anyDone = true;
-                            }
                             processed++;
                             foreach (ComponentInfo occurrence in occurrences)
                                 occurrence.UpdateExportStatus();
@@ -193,20 +191,13 @@ namespace SWSuite.ExportNeutralComponent.Utility
                         else
                             ShowConfigurationOrSheet(model, component, component.ActiveConfiguration);
                     }
-                    if (anyDone)
-                        exportedDocuments++;
                 }
-
-                foreach (ComponentInfo occurrence in occurrences)
-                    occurrence.UpdateExportStatus();
-                dialog.SetPercentage(total > 0 ? processed * 100.0 / total : 100);
             }
 
-            var allTasks = documents.SelectMany(x => x.First().Exports).ToList();
-            dialog.AddLogEntry(string.Format(Strings.TotalConversionDone, allTasks.Count(x => x.Done && !x.DoneWithError)), ISWSuiteProgressDialogLogEntryType.Info);
-            int failed = allTasks.Count(x => x.Done && x.DoneWithError);
+            dialog.AddLogEntry(string.Format(Strings.TotalConversionDone, documents.Sum(x => x.First().TotalOkConversion)), ISWSuiteProgressDialogLogEntryType.Info);
+            int failed = documents.Sum(x => x.First().TotalKoConversion);
             dialog.AddLogEntry(string.Format(Strings.TotalConversionError, failed), failed > 0 ? ISWSuiteProgressDialogLogEntryType.Error : ISWSuiteProgressDialogLogEntryType.Info);
-            dialog.AddLogEntry(string.Format(Strings.TotalExportedDocuments, exportedDocuments), ISWSuiteProgressDialogLogEntryType.Info);
+            dialog.AddLogEntry(string.Format(Strings.TotalExportedDocuments, documents.Count(x => x.First().TotalOkConversion > 0)), ISWSuiteProgressDialogLogEntryType.Info);
             if (dialog.StopPending)
                 dialog.AddLogEntry(Strings.OperationAbortedByUser, ISWSuiteProgressDialogLogEntryType.Warning);
             else
