@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using Pelnelix.Lib.DM;
+using Pelnelix.Lib.DM.ExtensionMethods;
 using SolidWorks.Interop.swdocumentmgr;
 using SWSuite.Interfaces.Model;
 
@@ -81,9 +82,7 @@ namespace SWSuite
             }
             try
             {
-                Bitmap preview = AppUtility.IsDrawing(fileName)
-                    ? DocUtility.GetDrawingPreview(doc, doc.GetActiveSheetName(), width, height)
-                    : DocUtility.GetModelPreview(doc, doc.ConfigurationManager.GetActiveConfigurationName(), width, height);
+                Bitmap preview = doc.GetPreview(width, height);
                 if (preview == null)
                 {
                     return null;
