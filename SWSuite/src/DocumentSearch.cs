@@ -34,6 +34,8 @@ namespace SWSuite
             {
                 return ret;
             }
+            SwDMSearchOption search = app.GetSearchOptionObject();
+            search.AddSearchPath(folder);
             foreach (string drawing in Directory.GetFiles(folder).Where(AppUtility.IsDrawing).OrderBy(x => x, StringComparer.OrdinalIgnoreCase))
             {
                 ISwDMDocument doc = AppUtility.OpenDocument(app, drawing, true, out SwDmDocumentOpenError err);
@@ -43,8 +45,6 @@ namespace SWSuite
                 }
                 try
                 {
-                    SwDMSearchOption search = app.GetSearchOptionObject();
-                    search.AddSearchPath(folder);
                     object broken = null, isVirtual = null, timeStamp = null;
                     var references = doc.GetAllExternalReferences4(search, ref broken, ref isVirtual, ref timeStamp) as string[];
                     if (references != null && references.Any(x => string.Equals(Path.GetFullPath(x), fullPath, StringComparison.OrdinalIgnoreCase)))
