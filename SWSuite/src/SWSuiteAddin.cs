@@ -155,7 +155,7 @@ namespace SWSuite
 
         public IntPtr GetMainWindowHandle()
         {
-            return _SwApp == null ? Process.GetCurrentProcess().MainWindowHandle : new IntPtr(_SwApp.IFrameObject().GetHWndx64());
+            return _SwApp == null ? Process.GetCurrentProcess().MainWindowHandle : new IntPtr(Pelnelix.Lib.SW.AppUtility.GetWindowHandle(_SwApp));
         }
 
         public List<ISWSuiteHandledCustomProperty> GetHandledCustomProperties(SWSuiteHandledCustomPropertyScope scope)
