@@ -1,4 +1,5 @@
 using Pelnelix.Lib.DM;
+using Pelnelix.Lib.DM.ExtensionMethods;
 using Pelnelix.Lib.SW.Utilities;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
@@ -211,7 +212,7 @@ namespace SWSuite.LauncherComponent.Model
 
         private void LoadPreview(ISwDMDocument17 doc, string name)
         {
-            Bitmap preview = IsPartOrAssembly ? DocUtility.GetModelPreview(doc, name) : DocUtility.GetDrawingPreview(doc, name);
+            Bitmap preview = doc.GetPreview(name);
             PreviewIsNull = preview == null;
             CurrentPreview = preview ?? Properties.Resources.solidworks_128;
         }
