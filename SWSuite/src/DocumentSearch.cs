@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using Pelnelix.Lib.DM;
+using Pelnelix.Lib.DM.ExtensionMethods;
 using SolidWorks.Interop.swdocumentmgr;
 using SWSuite.Interfaces.Model;
 
@@ -33,6 +34,8 @@ namespace SWSuite
             {
                 return ret;
             }
+            SwDMSearchOption search = app.GetSearchOptionObject();
+            search.AddSearchPath(folder);
             foreach (string drawing in Directory.GetFiles(folder).Where(AppUtility.IsDrawing).OrderBy(x => x, StringComparer.OrdinalIgnoreCase))
             {
                 ISwDMDocument doc = AppUtility.OpenDocument(app, drawing, true, out SwDmDocumentOpenError err);
@@ -42,8 +45,6 @@ namespace SWSuite
                 }
                 try
                 {
-                    SwDMSearchOption search = app.GetSearchOptionObject();
-                    search.AddSearchPath(folder);
                     object broken = null, isVirtual = null, timeStamp = null;
                     var references = doc.GetAllExternalReferences4(search, ref broken, ref isVirtual, ref timeStamp) as string[];
                     if (references != null && references.Any(x => string.Equals(Path.GetFullPath(x), fullPath, StringComparison.OrdinalIgnoreCase)))
@@ -81,9 +82,7 @@ namespace SWSuite
             }
             try
             {
-                Bitmap preview = AppUtility.IsDrawing(fileName)
-                    ? DocUtility.GetDrawingPreview(doc, doc.GetActiveSheetName(), width, height)
-                    : DocUtility.GetModelPreview(doc, doc.ConfigurationManager.GetActiveConfigurationName(), width, height);
+                Bitmap preview = doc.GetPreview(width, height);
                 if (preview == null)
                 {
                     return null;
