@@ -13,6 +13,7 @@ using Pelnelix.Authentication.DX.WPF;
 using Pelnelix.Authentication.ServiceWrapper;
 using AppUtility = Pelnelix.Lib.DM.AppUtility;
 using SolidWorks.Interop.sldworks;
+using SolidWorks.Interop.swconst;
 using SWSuite.AddinLoader.Interfaces;
 using SWSuite.Interfaces;
 using SWSuite.Interfaces.Model;
@@ -72,9 +73,10 @@ namespace SWSuite
             foreach (ISWSuiteComponent component in _Components)
             {
                 SWSuiteComponentInfo info = component.GetComponentInfo();
-                bool active = info.CannotBeDeactivated || _Settings.LoadString(info.ComponentId, "Active") != bool.FalseString;
-                component.Connect(swApp, cookie, this, _CommandManager, active);
+                component.Connect(swApp, cookie, this, _CommandManager, ComponentActivation.IsActive(info, _Settings));
             }
+            _CommandManager.AddCommand(new OptionsCommand(this), SWSuiteDocType.Undefined, swCommandItemType_e.swMenuItem,
+                "Options", "Options of the " + PRODUCT_NAME + " components", null);
         }
 
         public bool CallBack(int callBackId, IntPtr winHandle)
@@ -290,6 +292,16 @@ namespace SWSuite
 
         #region Private Methods
 
+        /// <summary>
+        /// Shows the options window over SolidWorks.
+        /// </summary>
+        private void ShowOptions()
+        {
+            var window = new OptionsWindow(_Components, _Settings);
+            new WindowInteropHelper(window).Owner = GetMainWindowHandle();
+            window.ShowDialog();
+        }
+
         private static string GetSuiteFolder()
         {
             return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
@@ -314,5 +326,30 @@ namespace SWSuite
         }
 
         #endregion
+
+        /// <summary>
+        /// The suite's own "Options" command, always enabled.
+        /// </summary>
+        private class OptionsCommand : ISWSuiteComponentCallbackResponder
+        {
+            private readonly SWSuiteAddin _Suite;
+
+            public OptionsCommand(SWSuiteAddin suite)
+            {
+                _Suite = suite;
+            }
+
+            public int CallbackEnabled(int callBackId, IntPtr mainWindowHandle)
+            {
+                // SolidWorks enables a command for 1 and disables it for 0.
+                return 1;
+            }
+
+            public bool Callback(int callBackId, IntPtr mainWindowHandle)
+            {
+                _Suite.ShowOptions();
+                return true;
+            }
+        }
     }
 }

@@ -38,7 +38,7 @@ namespace SWSuite.UI
             Content = panel;
         }
 
-        private static BitmapImage ToImageSource(Bitmap bitmap)
+        internal static BitmapImage ToImageSource(Bitmap bitmap)
         {
             var stream = new MemoryStream();
             bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);

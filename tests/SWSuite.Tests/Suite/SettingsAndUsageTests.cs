@@ -1,7 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using SWSuite.Interfaces;
+using SWSuite.Interfaces.Model;
 using Xunit;
+using ArchiveCommanderClass = SWSuite.ArchiveCommanderComponent.MainClass;
+using SaveAsClass = SWSuite.SaveAsComponent.MainClass;
 
 namespace SWSuite.Tests.Suite
 {
@@ -37,6 +41,30 @@ namespace SWSuite.Tests.Suite
 
             reopened.StoreString(ComponentA, "Other", null);
             Assert.Null(new SettingsStore(file).LoadString(ComponentA, "Other"));
+        }
+
+        [Fact]
+        public void Options_page_lists_every_component_and_stores_the_active_choice_the_suite_reads_at_connect()
+        {
+            string file = Path.Combine(_folder, "ComponentSettings.xml");
+            var components = new ISWSuiteComponent[] { new ArchiveCommanderClass(), new SaveAsClass() };
+
+            var page = ComponentActivation.Load(components, new SettingsStore(file));
+            Assert.Equal(components.Select(x => x.GetComponentInfo().ComponentName), page.Select(x => x.Info.ComponentName));
+            Assert.All(page, x => Assert.True(x.Active));
+            page[1].Active = false;
+            page.ForEach(x => x.Store(new SettingsStore(file)));
+
+            var reopened = new SettingsStore(file);
+            Assert.Equal(new[] { true, false }, ComponentActivation.Load(components, reopened).Select(x => x.Active));
+            Assert.False(ComponentActivation.IsActive(components[1].GetComponentInfo(), reopened));
+            Assert.Equal("True", reopened.LoadString(components[0].GetComponentInfo().ComponentId, "Active"));
+
+            // One that cannot be deactivated stays active whatever is stored.
+            var fixedInfo = new SWSuiteComponentInfo() { ComponentId = components[1].GetComponentInfo().ComponentId, CannotBeDeactivated = true };
+            Assert.True(ComponentActivation.IsActive(fixedInfo, reopened));
+            new ComponentActivation(fixedInfo, reopened) { Active = false }.Store(reopened);
+            Assert.Equal("True", reopened.LoadString(fixedInfo.ComponentId, "Active"));
         }
 
         [Fact]
