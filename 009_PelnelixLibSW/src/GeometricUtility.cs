@@ -79,11 +79,11 @@ namespace Pelnelix.Lib.SW {
 	    }
 
 	    /// <summary>
-	    /// Converts kg/m2 to gr/mm2
+	    /// Converts kg·m² to g·mm² (moments of inertia)
 	    /// </summary>
-	    /// <param name="value">Value in Kg/m2</param>
+	    /// <param name="value">Value in kg·m²</param>
 	    /// <param name="digitNumber">Digit count after decimal point</param>
-	    /// <returns>Value in Gr/mm2</returns>
+	    /// <returns>Value in g·mm²</returns>
 	    public static double FromKgM2ToGrMM2(double value, int digitNumber = 4)
 	    {
 			return Math.Round(value * 1000 * Math.Pow(1000, 2), digitNumber);

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace DoceboApiWrapper.Models
 {
     public class EnrollmentsListIndexRequest : IRequestModel
@@ -30,5 +32,30 @@ namespace DoceboApiWrapper.Models
 
     public class EnrollmentsListIndexResponse
     {
+        public EnrollmentsListData data { get; set; }
+    }
+
+    public class EnrollmentsListData
+    {
+        public int count { get; set; }
+        public bool has_more_data { get; set; }
+        public string cursor { get; set; }
+        public int current_page { get; set; }
+        public int current_page_size { get; set; }
+        public int total_page_count { get; set; }
+        public int total_count { get; set; }
+        public List<EnrollmentsListItem> items { get; set; }
+    }
+
+    public class EnrollmentsListItem
+    {
+        public int id_user { get; set; }
+        public string username { get; set; }
+        public int id_course { get; set; }
+        public string course_code { get; set; }
+        public string course_name { get; set; }
+        public string course_type { get; set; }
+        public string status { get; set; }
+        public string enrollment_date { get; set; }
     }
 }

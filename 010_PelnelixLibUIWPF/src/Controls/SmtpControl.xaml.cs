@@ -1,6 +1,8 @@
 namespace Pelnelix.Lib.UI.WPF.Controls
 {
     using System;
+    using System.Net;
+    using System.Net.Mail;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
@@ -100,6 +102,23 @@ namespace Pelnelix.Lib.UI.WPF.Controls
 
         private void _TestServer_Click(object sender, RoutedEventArgs e)
         {
+            try
+            {
+                using (var client = new SmtpClient(ServerName, TcpPort))
+                using (var message = new MailMessage(new MailAddress(SenderEMail, SenderName), new MailAddress(_TestEMail.Text)))
+                {
+                    if (!AllowAnonymousAccess)
+                        client.Credentials = new NetworkCredential(UserName, Password);
+                    message.Subject = WPF.Localization.SmtpControl.EMailTestText;
+                    message.Body = WPF.Localization.SmtpControl.EMailTestText;
+                    client.Send(message);
+                }
+                MessageBox.Show("OK", "Test", MessageBoxButton.OK, MessageBoxImage.Information);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Test", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
         }
     }
 }

@@ -451,7 +451,7 @@ namespace SWSuite.LauncherComponent.Locale {
         }
         
         /// <summary>
-        ///   Cerca una stringa localizzata simile a Versione di SolidWorks.
+        ///   Cerca una stringa localizzata simile a Versione di SolidWorks {0}.
         /// </summary>
         public static string SolidWorksVersion {
             get {

@@ -197,7 +197,8 @@ namespace SWSuite.Tests.Docebo
             var api = DoceboServer.SignedIn();
             var user = NewUser(api, "enroll.user");
             Assert.Equal(new[] { user }, api.EnrollUserToCourse(new EnrollUserRequest { CourseId = 2, UserId = user }).data.enrolled);
-            Assert.NotNull(api.EnrollmentsList(new EnrollmentsListIndexRequest { status = "subscribed", type = "elearning" }));
+            var enrollment = api.EnrollmentsList(new EnrollmentsListIndexRequest { status = "subscribed", type = "elearning" }).data.items.Single(e => e.id_user == user);
+            Assert.Equal("CAD-201", enrollment.course_code);
             Assert.Equal(1, api.UnEnrollUserToCourse(new UnEnrollUserRequest { CourseId = 2, UserId = user }).data.deleted_enrollment);
             var error = Assert.Throws<WebException>(() => api.UnEnrollUserToCourse(new UnEnrollUserRequest { CourseId = 2, UserId = user }));
             Assert.Equal(HttpStatusCode.NotFound, DoceboExceptionSimple.FromWebEx(error).httpStatus);

@@ -8,6 +8,8 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Threading;
 using DevExpress.Data;
@@ -207,7 +209,18 @@ namespace DevExpress.Xpf.Grid
             {
                 if (column.Visible && view != null)
                 {
-                    header.Children.Add(new TextBlock { Text = column.Header + ": " + Convert.ToString(view.GetCellValue(column, row)), Margin = new Thickness(0, 0, 12, 0) });
+                    Run value = new Run();
+                    if (column.UnboundType == UnboundColumnType.Bound)
+                    {
+                        value.SetBinding(Run.TextProperty, new Binding(column.FieldName) { Source = row, Mode = BindingMode.OneWay });
+                    }
+                    else
+                    {
+                        value.Text = Convert.ToString(view.GetCellValue(column, row));
+                    }
+                    TextBlock cell = new TextBlock(new Run(column.Header + ": ")) { Margin = new Thickness(0, 0, 12, 0) };
+                    cell.Inlines.Add(value);
+                    header.Children.Add(cell);
                 }
             }
             if (header.Children.Count == (image != null ? 1 : 0))
