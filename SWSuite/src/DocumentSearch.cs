@@ -38,7 +38,7 @@ namespace SWSuite
             search.AddSearchPath(folder);
             foreach (string drawing in Directory.GetFiles(folder).Where(AppUtility.IsDrawing).OrderBy(x => x, StringComparer.OrdinalIgnoreCase))
             {
-                ISwDMDocument doc = AppUtility.OpenDocument(app, drawing, true, out SwDmDocumentOpenError err);
+                var doc = AppUtility.OpenDocument(app, drawing, true, out SwDmDocumentOpenError err) as ISwDMDocument17;
                 if (doc == null || err != SwDmDocumentOpenError.swDmDocumentOpenErrorNone)
                 {
                     continue;

@@ -75,6 +75,7 @@ namespace SWSuite
                 bool active = info.CannotBeDeactivated || _Settings.LoadString(info.ComponentId, "Active") != bool.FalseString;
                 component.Connect(swApp, cookie, this, _CommandManager, active);
             }
+            _CommandManager.CreateToolbar();
         }
 
         public bool CallBack(int callBackId, IntPtr winHandle)
@@ -98,6 +99,7 @@ namespace SWSuite
             {
                 component.Disconnect();
             }
+            _CommandManager.RemoveCommands();
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace SolidWorks.Interop.swdocumentmgr
     internal class DMSearchOption : MarshalByRefObject, SwDMSearchOption
     {
         public List<string> Paths { get; } = new List<string>();
-        public bool AddSearchPath(string Path) { Paths.Add(Path); return true; }
+        public void AddSearchPath(string newPath) { Paths.Add(newPath); }
         public int SearchFilters { get; set; }
     }
 
@@ -45,6 +45,7 @@ namespace SolidWorks.Interop.swdocumentmgr
         private readonly StandInFile file;
         private readonly StandInProperties props;
         private readonly List<string[]> pendingChanges = new List<string[]>();
+        private bool referencesRead;
 
         public DMDocument(SwDMApplicationClass app, StandInFile file)
         {
@@ -84,6 +85,7 @@ namespace SolidWorks.Interop.swdocumentmgr
         public object GetAllExternalReferences4(SwDMSearchOption pSearchOption, ref object BrokenRefVar, ref object IsVirtual, ref object TimeStamp)
         {
             var folders = (pSearchOption as DMSearchOption)?.Paths;
+            referencesRead = true;
             var refs = file.References;
             var found = refs.Select(r => file.Resolve(r, folders)).ToArray();
             BrokenRefVar = found.Select(f => f == null ? SwDmReferenceStatus.swDmReferenceStatus_Broken : SwDmReferenceStatus.swDmReferenceStatus_None).ToArray();
@@ -129,10 +131,11 @@ namespace SolidWorks.Interop.swdocumentmgr
             catch (Exception) { Error = SwDmXmlDataError.swDmXmlDataErrorFail; }
         }
 
-        /// <summary>Replaces a reference; it is written by Save.</summary>
+        /// <summary>Replaces a reference; it is written by Save. As in SolidWorks, nothing is replaced unless
+        /// GetAllExternalReferences4 was called on this document first.</summary>
         public void ReplaceReference(string CurrentReferenceName, string NewReferenceName)
         {
-            pendingChanges.Add(new[] { CurrentReferenceName, NewReferenceName });
+            if (referencesRead) pendingChanges.Add(new[] { CurrentReferenceName, NewReferenceName });
         }
 
         public SwDmDocumentSaveError Save()

@@ -1,6 +1,6 @@
 // Stand-in for the SolidWorks API interop: the members the Launcher (017) and Save As (018)
 // components call to open a document with an open specification, to select a component and to
-// replace it in an assembly, and the Document Manager's display states of a configuration.
+// replace it in an assembly, and the Document Manager's display states of a configuration (ISwDMConfiguration10).
 namespace SolidWorks.Interop.sldworks
 {
     public partial interface ISldWorks
@@ -24,8 +24,10 @@ namespace SolidWorks.Interop.sldworks
 
 namespace SolidWorks.Interop.swdocumentmgr
 {
-    public partial interface ISwDMConfiguration14
+    public interface ISwDMConfiguration10 : ISwDMConfiguration9
     {
         object GetDisplayStates();
     }
+
+    public partial interface ISwDMConfiguration14 : ISwDMConfiguration10 { }
 }

@@ -39,6 +39,9 @@ namespace SolidWorks.Interop.swconst
         swCustomPropertyOnlyIfNew = 0, swCustomPropertyDeleteAndAdd = 1, swCustomPropertyReplaceValue = 2
     }
 
+    [Flags]
+    public enum swDocTemplateTypes_e { swDocTemplateTypePART = 2, swDocTemplateTypeASSEMBLY = 4, swDocTemplateTypeDRAWING = 8 }
+
     public enum swFileSaveTypes_e { swFileSave = 0, swFileSaveAs = 1, swFileSaveAsCopy = 2, swFileSaveAsCopyAndOpen = 3 }
 
     public enum swInConfigurationOpts_e

@@ -46,7 +46,7 @@ namespace SolidWorks.Interop.swdocumentmgr
 
     public interface SwDMSearchOption
     {
-        bool AddSearchPath(string Path);
+        void AddSearchPath(string newPath);
         int SearchFilters { get; set; }
     }
 
@@ -59,11 +59,9 @@ namespace SolidWorks.Interop.swdocumentmgr
         bool DeleteCustomProperty(string FieldName);
         string FullName { get; }
         string GetActiveSheetName();
-        object GetAllExternalReferences4(SwDMSearchOption pSearchOption, ref object BrokenRefVar, ref object IsVirtual, ref object TimeStamp);
         string GetCustomProperty2(string FieldName, out SwDmCustomInfoType FieldType);
         object GetCustomPropertyNames();
         string GetCustomPropertyValues(string FieldName, ref SwDmCustomInfoType FieldType, ref string LinkedTo);
-        object GetSheetNames();
         object GetSheets();
         int GetVersion();
         object GetViews();
@@ -73,13 +71,20 @@ namespace SolidWorks.Interop.swdocumentmgr
         bool SetCustomProperty(string FieldName, string FieldValue);
     }
 
-    public interface ISwDMDocument14 : ISwDMDocument { }
+    public interface ISwDMDocument6 : ISwDMDocument { object GetSheetNames(); }
+
+    public interface ISwDMDocument13 : ISwDMDocument6
+    {
+        object GetAllExternalReferences4(SwDMSearchOption pSearchOption, ref object BrokenRefVar, ref object IsVirtual, ref object TimeStamp);
+    }
+
+    public interface ISwDMDocument14 : ISwDMDocument13 { }
 
     public interface ISwDMDocument17 : ISwDMDocument14 { void GetChangedReferences(ref object OldReferences, ref object NewReferences); }
 
     public interface ISwDMDocument19 : ISwDMDocument17
     {
-        /// <summary>The same call as ISwDMDocument.GetAllExternalReferences4, in the out form some callers use.</summary>
+        /// <summary>The same call as ISwDMDocument13.GetAllExternalReferences4, in the out form some callers use.</summary>
         object GetAllExternalReferences4(SwDMSearchOption pSearchOption, out object BrokenRefVar, out object IsVirtual, out object TimeStamp);
     }
 

@@ -1,7 +1,8 @@
 // Stand-in for SolidWorks' part: creates the stand-in application, loads the add-in loader (011)
 // through ConnectToSW, lists the commands the add-in registered, optionally opens a stand-in document, sends one idle notification, runs
 // CallBackEnabledN/CallBackN by name on the object the add-in handed to SetAddinCallbackInfo2, as
-// SolidWorks does for a menu or toolbar item, and unloads the add-in with DisconnectFromSW.
+// SolidWorks does for a menu or toolbar item, and unloads the add-in with DisconnectFromSW, after
+// which the add-in has removed its commands (the count left is shown).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -80,7 +81,7 @@ namespace SolidWorksHost
                 }
             }
 
-            Console.WriteLine("DisconnectFromSW -> " + addin.DisconnectFromSW() + ". SolidWorks' part ends here.");
+            Console.WriteLine("DisconnectFromSW -> " + addin.DisconnectFromSW() + "; commands left: " + app.Commands.Count + ". SolidWorks' part ends here.");
             return 0;
         }
     }

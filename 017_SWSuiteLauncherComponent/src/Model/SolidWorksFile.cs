@@ -53,7 +53,7 @@ namespace SWSuite.LauncherComponent.Model
                     ConfigurationNames = DocUtility.GetConfigurationNames(doc);
                     foreach (string name in ConfigurationNames)
                     {
-                        var conf = doc.ConfigurationManager.GetConfigurationByName(name) as ISwDMConfiguration14;
+                        var conf = doc.ConfigurationManager.GetConfigurationByName(name) as ISwDMConfiguration10;
                         DisplayStates[name] = ((conf?.GetDisplayStates() as string[]) ?? new string[0]).ToList();
                     }
                 }
@@ -167,12 +167,19 @@ namespace SWSuite.LauncherComponent.Model
             return doc;
         }
 
-        /// <summary>Points a reference of the file at another file and saves the file.</summary>
+        /// <summary>
+        /// Points a reference of the file at another file and saves the file. The Document Manager
+        /// replaces only after the document's references were read, so they are read first.
+        /// </summary>
         public void ReplaceFileReference(SolidWorksFileReference reference, string newPath)
         {
             ISwDMDocument17 doc = OpenDMDocument(false);
             try
             {
+                object brokenRefs = null;
+                object virtuals = null;
+                object timeStamps = null;
+                doc.GetAllExternalReferences4(_DMApp.GetSearchOptionObject(), ref brokenRefs, ref virtuals, ref timeStamps);
                 doc.ReplaceReference(reference.OriginalFullPath, newPath);
                 if (doc.Save() != SwDmDocumentSaveError.swDmDocumentSaveErrorNone)
                 {

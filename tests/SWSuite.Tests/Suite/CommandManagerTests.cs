@@ -26,22 +26,28 @@ namespace SWSuite.Tests.Suite
         }
 
         [Fact]
-        public void Components_commands_are_numbered_registered_under_the_loader_names_and_routed_back()
+        public void Components_commands_are_numbered_registered_under_the_loader_names_routed_back_and_removed()
         {
             var manager = new CommandManager(_swApp, 7, Path.Combine(_folder, "Icons"));
             var archiveCommander = new ArchiveCommanderClass();
             archiveCommander.Connect(_swApp, 7, null, manager, true);
             new SaveAsClass().Connect(_swApp, 7, null, manager, true);
+            manager.CreateToolbar();
 
             Assert.Equal(0, archiveCommander.CallBackId);
-            Assert.Equal(new[] { "menu", "menu", "menu", "toolbar:IxneVio SW", "popup:8", "popup:8", "menu", "toolbar:IxneVio SW" },
+            Assert.Equal(new[] { "menu", "menu", "menu", "popup:8", "popup:8", "menu", "toolbar:IxneVio SW", "toolbar:IxneVio SW" },
                 _swApp.Commands.Select(x => x.Kind));
-            Assert.Equal(new[] { 1, 2, 3, 0, 2, 1, 2, 0 }, _swApp.Commands.Select(x => x.DocumentType));
-            Assert.Equal(new[] { 0, 0, 0, 0, 1, 2, 3, 3 }.Select(n => "CallBack" + n), _swApp.Commands.Select(x => x.Callback));
-            Assert.Equal(new[] { 0, 0, 0, 0, 1, 2, 3, 3 }.Select(n => "CallBackEnabled" + n), _swApp.Commands.Select(x => x.EnableMethod));
+            // The toolbar shows in part (2), assembly (4) and drawing (8) windows.
+            Assert.Equal(new[] { 1, 2, 3, 2, 1, 2, 14, 14 }, _swApp.Commands.Select(x => x.DocumentType));
+            Assert.Equal(new[] { 0, 0, 0, 1, 2, 3, 0, 3 }.Select(n => "CallBack" + n), _swApp.Commands.Select(x => x.Callback));
+            Assert.Equal(new[] { 0, 0, 0, 1, 2, 3, 0, 3 }.Select(n => "CallBackEnabled" + n), _swApp.Commands.Select(x => x.EnableMethod));
             Assert.All(_swApp.Commands, x => Assert.Equal(7, x.Cookie));
             Assert.EndsWith("@IxneVio SW", _swApp.Commands[0].Name);
             Assert.True(File.Exists(_swApp.Commands[0].Bitmap));
+            // Each toolbar button at its icon's place in one strip of both icons.
+            Assert.Equal(new[] { 0, 1 }, _swApp.Commands.Skip(6).Select(x => x.Index));
+            using (var strip = new System.Drawing.Bitmap(_swApp.Commands[6].Bitmap))
+                Assert.Equal(2 * strip.Height, strip.Width);
 
             // With no document open, both components disable their commands.
             Assert.Equal(0, manager.CallBackEnabled(0, IntPtr.Zero));
@@ -53,6 +59,10 @@ namespace SWSuite.Tests.Suite
             Assert.NotNull(_swApp.OpenDoc6(part, 1, 0, "", ref errors, ref warnings));
             Assert.Equal(1, manager.CallBackEnabled(0, IntPtr.Zero));
             Assert.Equal(1, manager.CallBackEnabled(3, IntPtr.Zero));
+
+            // At unload the menus, menu items, pop-up items and toolbar go.
+            manager.RemoveCommands();
+            Assert.Empty(_swApp.Commands);
         }
 
         [Fact]

@@ -1,7 +1,7 @@
 // Stand-in for the DevExpress tree list (DevExpress.Xpf.Grid TreeListControl, TreeListView, TreeListColumn
 // and DevExpress.Xpf.Grid.TreeList): a WPF TreeView of the ItemsSource rows, children given by the
-// view's ChildNodesSelector, each row showing its image and one value per visible column (its text
-// when there is none).
+// view's ChildNodesSelector when its TreeDerivationMode is ChildNodesSelector, each row showing its
+// image when ShowNodeImages is set and one value per visible column (its text when there is none).
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
@@ -54,6 +54,8 @@ namespace DevExpress.Xpf.Grid
         IEnumerable SelectChildren(object item);
     }
 
+    public enum TreeDerivationMode { Selfreference, ChildNodesSelector }
+
     public delegate void TreeListUnboundColumnDataEventHandler(object sender, TreeListUnboundColumnDataEventArgs e);
 
     public class TreeListUnboundColumnDataEventArgs : EventArgs
@@ -86,7 +88,11 @@ namespace DevExpress.Xpf.Grid
     {
         private TreeListControl owner;
 
+        public TreeDerivationMode TreeDerivationMode { get; set; }
+
         public IChildNodesSelector ChildNodesSelector { get; set; }
+
+        public bool ShowNodeImages { get; set; }
 
         public TreeListNodeImageSelector NodeImageSelector { get; set; }
 
@@ -198,7 +204,7 @@ namespace DevExpress.Xpf.Grid
         private TreeViewItem CreateItem(object row)
         {
             StackPanel header = new StackPanel { Orientation = Orientation.Horizontal };
-            ImageSource image = view != null && view.NodeImageSelector != null ? view.NodeImageSelector.Select(new TreeListRowData(row)) : null;
+            ImageSource image = view != null && view.ShowNodeImages && view.NodeImageSelector != null ? view.NodeImageSelector.Select(new TreeListRowData(row)) : null;
             if (image != null)
             {
                 header.Children.Add(new Image { Source = image, Width = 16, Height = 16, Margin = new Thickness(0, 0, 4, 0) });
@@ -216,7 +222,7 @@ namespace DevExpress.Xpf.Grid
             }
 
             TreeViewItem item = new TreeViewItem { Header = header, IsExpanded = ExpandAll };
-            IEnumerable children = view != null && view.ChildNodesSelector != null ? view.ChildNodesSelector.SelectChildren(row) : null;
+            IEnumerable children = view != null && view.TreeDerivationMode == TreeDerivationMode.ChildNodesSelector && view.ChildNodesSelector != null ? view.ChildNodesSelector.SelectChildren(row) : null;
             if (children != null)
             {
                 foreach (object child in children)
