@@ -77,6 +77,7 @@ namespace SWSuite
             }
             _CommandManager.AddCommand(new OptionsCommand(this), SWSuiteDocType.Undefined, swCommandItemType_e.swMenuItem,
                 "Options", "Options of the " + PRODUCT_NAME + " components", null);
+            _CommandManager.CreateToolbar();
         }
 
         public bool CallBack(int callBackId, IntPtr winHandle)
@@ -100,6 +101,7 @@ namespace SWSuite
             {
                 component.Disconnect();
             }
+            _CommandManager.RemoveCommands();
         }
 
         /// <summary>
