@@ -87,11 +87,11 @@ namespace SWSuite.Tests.Docebo
 
         public void Dispose()
         {
-            AppDomain.Unload(domain);
             process.Kill();
             process.WaitForExit();
             process.Dispose();
             File.Delete(configFile);
+            AppDomain.Unload(domain);
         }
 
         public class Runner : MarshalByRefObject

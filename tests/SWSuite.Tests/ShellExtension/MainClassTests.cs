@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,7 +14,13 @@ namespace SWSuite.Tests.ShellExtension
     {
         private readonly AddinFolders _folders = new AddinFolders();
 
-        public void Dispose() => _folders.Dispose();
+        public void Dispose()
+        {
+            // The click starts the companion program on a list in this test's folder; it is stopped first.
+            foreach (string proc in Directory.GetDirectories("/proc"))
+                try { if (File.ReadAllText(proc + "/cmdline").Contains(_folders.AppData)) Process.GetProcessById(int.Parse(Path.GetFileName(proc))).Kill(); } catch { }
+            _folders.Dispose();
+        }
 
         [Fact]
         public void MenuClickWritesTheSelectionAndTheCompanionHandsItToTheSuite()
