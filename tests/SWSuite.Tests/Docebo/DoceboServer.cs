@@ -36,13 +36,23 @@ namespace SWSuite.Tests.Docebo
             process = Process.Start(info);
             process.OutputDataReceived += (s, e) => { };
             process.BeginOutputReadLine();
-            WaitForPort(port);
+            try
+            {
+                WaitForPort(port);
 
-            configFile = Path.Combine(Path.GetTempPath(), "docebo-tests-" + port + ".config");
-            File.WriteAllText(configFile, "<?xml version=\"1.0\"?><configuration><appSettings>" +
-                "<add key=\"DoceboBaseAddress\" value=\"http://127.0.0.1:" + port + "\" /></appSettings></configuration>");
-            domain = AppDomain.CreateDomain("DoceboTests", null, new AppDomainSetup { ApplicationBase = dir, ConfigurationFile = configFile });
-            runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
+                configFile = Path.Combine(Path.GetTempPath(), "docebo-tests-" + port + ".config");
+                File.WriteAllText(configFile, "<?xml version=\"1.0\"?><configuration><appSettings>" +
+                    "<add key=\"DoceboBaseAddress\" value=\"http://127.0.0.1:" + port + "\" /></appSettings></configuration>");
+                domain = AppDomain.CreateDomain("DoceboTests", null, new AppDomainSetup { ApplicationBase = dir, ConfigurationFile = configFile });
+                runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
+            }
+            catch
+            {
+                // No Dispose follows a failed start: the stand-in is stopped here.
+                if (!process.HasExited)
+                    process.Kill();
+                throw;
+            }
         }
 
         private void WaitForPort(int port)
