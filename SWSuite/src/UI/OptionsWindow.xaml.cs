@@ -18,7 +18,6 @@ namespace SWSuite.UI
         private readonly List<ComponentActivation> _Activations;
         private readonly Dictionary<ISWSuiteComponentOptionable, ISWSuiteComponentOptionUI> _ShownUIs = new Dictionary<ISWSuiteComponentOptionable, ISWSuiteComponentOptionUI>();
         private readonly Dictionary<ISWSuiteComponentOptionable, FrameworkElement> _ShownPages = new Dictionary<ISWSuiteComponentOptionable, FrameworkElement>();
-        private bool _Saved;
 
         public OptionsWindow(List<ISWSuiteComponent> components, SettingsStore settings)
         {
@@ -80,13 +79,12 @@ namespace SWSuite.UI
             {
                 activation.Store(_Settings);
             }
-            _Saved = true;
             DialogResult = true;
         }
 
         protected override void OnClosed(EventArgs e)
         {
-            if (!_Saved)
+            if (DialogResult != true)
             {
                 foreach (var page in _ShownPages.Where(x => x.Value != null))
                 {
