@@ -55,7 +55,7 @@ namespace DoceboApiWrapper.Models
                 // Casting to HttpWebResponse assumes an HTTP response, which holds for
                 // ProtocolError from HttpWebRequest.
                 HttpStatusCode status = ((HttpWebResponse)ex.Response).StatusCode;
-                doceboException = DoceboException.FromStream(ex.Response.GetResponseStream());
+                doceboException = DoceboException.FromStream(ex.Response.GetResponseStream()) ?? new DoceboException();
                 // Set after deserializing so the HTTP status is not replaced by a value from the
                 // body.
                 doceboException.httpStatus = status;
@@ -100,7 +100,7 @@ namespace DoceboApiWrapper.Models
             if (ex.Status == WebExceptionStatus.ProtocolError)
             {
                 HttpStatusCode status = ((HttpWebResponse)ex.Response).StatusCode;
-                doceboException = DoceboExceptionSimple.FromStream(ex.Response.GetResponseStream());
+                doceboException = DoceboExceptionSimple.FromStream(ex.Response.GetResponseStream()) ?? new DoceboExceptionSimple();
                 doceboException.httpStatus = status;
             }
 
