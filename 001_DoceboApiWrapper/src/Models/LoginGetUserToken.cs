@@ -36,7 +36,7 @@ namespace DoceboApiWrapper.Models
         /// </summary>
         public string getUrl()
         {
-            return "http://learn.pelnelix.it/lms/index.php?r=site/loginRest&userid=" + userName + "&rest_token=" + this.token + "&auth_regen=1";
+            return "https://learn.pelnelix.it/lms/index.php?r=site/loginRest&userid=" + userName + "&rest_token=" + this.token + "&auth_regen=1";
         }
     }
 }
