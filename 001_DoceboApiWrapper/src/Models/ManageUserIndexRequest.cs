@@ -51,8 +51,8 @@ namespace DoceboApiWrapper.Models
 
         /// <summary>
         /// Returns pairs like "pending=1&amp;page=2", or an empty string when nothing is set.
-        /// Values are concatenated without URL encoding, so text containing "&amp;" or "=" goes out
-        /// as is.
+        /// Values other than search_text are concatenated without URL encoding, so text containing
+        /// "&amp;" or "=" in them goes out as is; search_text is URL-encoded.
         /// </summary>
         public string GetPostData()
         {
@@ -94,7 +94,7 @@ namespace DoceboApiWrapper.Models
             if(!string.IsNullOrWhiteSpace(search_text))
             {
                 // A value that is only whitespace is skipped, just like null.
-                items += "&search_text=" + search_text;
+                items += "&search_text=" + System.Uri.EscapeDataString(search_text);
             }
             // Every pair is prefixed with "&", so this strips the leading one; for example
             // "&page=2&page_size=10" becomes "page=2&page_size=10".

@@ -124,6 +124,8 @@ namespace SWSuite.Tests.Docebo
             var deleted = api.UserDelete(new ManageUserDeleteRequest { user_ids = new[] { first }.ToList(), user_names = new[] { "crud.bruno" }.ToList() });
             Assert.Equal(new[] { first, second }, deleted.data.deleted_user_ids.OrderBy(i => i));
             Assert.Equal(new[] { third }, api.UsersList(new ManageUserIndexRequest { search_text = "crud." }).data.items.Select(u => u.user_id));
+            api.UserUpdate(third, "crud.carla", "carla+crud@crud.test", "Carla", "Mora", null, "ACME", 42, userLevel.PowerUser, true);
+            Assert.Equal(new[] { third }, api.UsersList(new ManageUserIndexRequest { search_text = "carla+crud" }).data.items.Select(u => u.user_id));
         });
 
         [Fact]
