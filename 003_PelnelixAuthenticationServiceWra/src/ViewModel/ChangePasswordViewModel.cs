@@ -149,8 +149,8 @@ namespace Pelnelix.Authentication.ServiceWrapper.ViewModel
 
                             if (ErrorsChanged != null)
                             {
-                                // Raised for NewPassword2 even on success, so a stale NewPassword
-                                // error stays in the view until that property is re-queried.
+                                // Raised for NewPassword2 even on success; NewPassword is raised
+                                // after this block, once its error has been cleared.
                                 ErrorsChanged(this, new
                                      DataErrorsChangedEventArgs("NewPassword2"));
                             }
@@ -183,6 +183,12 @@ namespace Pelnelix.Authentication.ServiceWrapper.ViewModel
                             ErrorsChanged(this, new
                                  DataErrorsChangedEventArgs("NewPassword2"));
                         }
+                    }
+
+                    if (ErrorsChanged != null)
+                    {
+                        ErrorsChanged(this, new
+                             DataErrorsChangedEventArgs("NewPassword"));
                     }
                 }
                 else
