@@ -326,7 +326,7 @@ namespace Pelnelix.Lib.Database
       List<DbParameter> updatePars = new List<DbParameter>();
 
       // Update fields
-      updateCommandText.AppendFormat("update {0} set", this.TableName);
+      updateCommandText.AppendFormat(string.IsNullOrEmpty(this.TableOwner) ? "update {0} set" : "update {1}{3}{2}.{1}{0}{2} set", this.TableName, quotePrefix, quoteSuffix, this.TableOwner);
       string comma = "";
       foreach (FieldMappingInfo fm in this.UsedFieldMappingInternal.Where(x => x.ToBeProcessed && !x.IsSearchKey).ToList())
       {
@@ -342,8 +342,8 @@ namespace Pelnelix.Lib.Database
         // DbTypeMap has no entry for column types such as TimeSpan, and that case throws
         // KeyNotFoundException.
         param.DbType = DbTypeMap[dc.DataType];
-        if (param.DbType == DbType.String || param.DbType == DbType.StringFixedLength)
-          param.Size = dc.MaxLength > 0 ? dc.MaxLength : 255;
+        if ((param.DbType == DbType.String || param.DbType == DbType.StringFixedLength) && dc.MaxLength > 0)
+          param.Size = dc.MaxLength;
         updatePars.Add(param);
       }
       // Fields for WHERE clause
@@ -357,11 +357,19 @@ namespace Pelnelix.Lib.Database
       {
         DataColumn dc = targetDatatable.Columns[fm.ToFieldName];
 
-        // For nullable columns the test is "(col IS NULL) OR (col = @p)". Example: key columns A
-        // (nullable) and B give "((A IS NULL) OR (A = @where_A)) AND ( (B = @where_B))". A row
-        // whose column is NULL therefore matches whatever the parameter holds.
+        // For nullable columns the test is "(col IS NULL AND @null IS NULL) OR (col = @p)". Example: key columns A
+        // (nullable) and B give "((A IS NULL AND @null_A IS NULL) OR (A = @where_A)) AND ( (B = @where_B))". A row
+        // whose column is NULL therefore matches only when the original value was NULL too.
         if (dc.AllowDBNull)
-          updateCommandText.AppendFormat(comma + " (({1}{0}{2} IS NULL) OR", fm.ToFieldName, quotePrefix, quoteSuffix);
+        {
+          updateCommandText.AppendFormat(comma + " (({1}{0}{2} IS NULL AND @null_{0} IS NULL) OR", fm.ToFieldName, quotePrefix, quoteSuffix);
+          DbParameter nullParam = up.CreateParameter();
+          nullParam.ParameterName = string.Format("@null_{0}", fm.ToFieldName);
+          nullParam.SourceColumn = fm.ToFieldName;
+          nullParam.DbType = DbTypeMap[dc.DataType];
+          nullParam.SourceVersion = DataRowVersion.Original;
+          updatePars.Add(nullParam);
+        }
         else
           updateCommandText.Append(comma + " (");
         updateCommandText.AppendFormat(" ({1}{0}{2} = @where_{0}))", fm.ToFieldName, quotePrefix, quoteSuffix);
@@ -372,8 +380,8 @@ namespace Pelnelix.Lib.Database
         param.ParameterName = string.Format("@where_{0}", fm.ToFieldName);
         param.SourceColumn = fm.ToFieldName;
         param.DbType = DbTypeMap[dc.DataType];
-        if (param.DbType == DbType.String || param.DbType == DbType.StringFixedLength)
-          param.Size = dc.MaxLength > 0 ? dc.MaxLength : 255;
+        if ((param.DbType == DbType.String || param.DbType == DbType.StringFixedLength) && dc.MaxLength > 0)
+          param.Size = dc.MaxLength;
         // WHERE parameters read the Original version, so the row is located by the values it had
         // when it was loaded, even after FillRow changes them.
         param.SourceVersion = DataRowVersion.Original;
@@ -438,9 +446,10 @@ namespace Pelnelix.Lib.Database
     private void MakeFieldMapping(DataTable datatable)
     {
       // The mapping is rebuilt on every export, and each processed key is appended to
-      // SearchKeyFieldMapping. That list is never cleared here, so a second Export on the same
-      // instance keeps the keys from the first.
+      // SearchKeyFieldMapping. Both lists are cleared here, so a second Export on the same
+      // instance starts from fresh keys.
       this.UsedFieldMappingInternal.Clear();
+      this.SearchKeyFieldMapping.Clear();
       for (int idxFrom = 0; idxFrom < this.DataTable.Columns.Count; idxFrom++)
       {
         string nameFrom = this.DataTable.Columns[idxFrom].ColumnName;
@@ -538,14 +547,14 @@ namespace Pelnelix.Lib.Database
         // Builds the WHERE clause for searching
         foreach (FieldMappingInfo keyToFrom in this.SearchKeyFieldMapping)
         {
-          // Key columns are looked up by FromFieldName, so a key mapped only by source index has
-          // no name to find here.
-          Boolean isStringExpression = rowFrom.Table.Columns[keyToFrom.FromFieldName].DataType == typeof(String) || rowFrom.Table.Columns[keyToFrom.FromFieldName].DataType == typeof(DateTime);
+          // Key columns are looked up by source index when FromIsByIndex, otherwise by FromFieldName.
+          DataColumn keyColumn = keyToFrom.FromIsByIndex ? rowFrom.Table.Columns[keyToFrom.FromFieldIndex] : rowFrom.Table.Columns[keyToFrom.FromFieldName];
+          Boolean isStringExpression = keyColumn.DataType == typeof(String) || keyColumn.DataType == typeof(DateTime);
           pre = isStringExpression ? "'" : "";
           String val = "";
-          if (!(rowFrom[keyToFrom.FromFieldName] is DBNull))
+          if (!(rowFrom[keyColumn] is DBNull))
           {
-            val = rowFrom[keyToFrom.FromFieldName].ToString();
+            val = rowFrom[keyColumn].ToString();
             if (isStringExpression)
               val = val.Replace("'", "''");
           }
@@ -623,7 +632,7 @@ namespace Pelnelix.Lib.Database
         // parse keeps the original value, and assigning it may then fail in the DataRow.
         if (columnTo.DataType == typeof(string))
         {
-          if (value.GetType() != typeof(string))
+          if (value.GetType() != typeof(string) && !(value is DBNull && columnTo.AllowDBNull))
           {
             outVal = val;
           }

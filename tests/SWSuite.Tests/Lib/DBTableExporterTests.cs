@@ -58,7 +58,7 @@ namespace SWSuite.Tests.Lib
 
         private string[] Rows()
         {
-            return Execute("SELECT Code, N, Descr FROM Items ORDER BY Code, N").Rows.Cast<DataRow>()
+            return Execute("SELECT Code, N, Descr FROM Items ORDER BY Code, N, Descr").Rows.Cast<DataRow>()
                 .Select(r => r[0] + "/" + r[1] + "/" + r[2]).ToArray();
         }
 
@@ -74,7 +74,8 @@ namespace SWSuite.Tests.Lib
         [Fact]
         public void RowsMatchingAllKeysAreUpdated()
         {
-            DataTable source = Source(new object[] { "a", 1, "new" }, new object[] { "a", 2, "added" });
+            Execute("INSERT INTO Items VALUES ('a', 1, 'keep', NULL)");
+            DataTable source = Source(new object[] { "a", 1, "new" }, new object[] { "a", 2, "added" }, new object[] { "b", 2, DBNull.Value });
             source.Columns.Add("flag", typeof(int));
             foreach (DataRow r in source.Rows)
                 r["flag"] = 1;
@@ -84,7 +85,8 @@ namespace SWSuite.Tests.Lib
             exporter.FieldsMapping.Add(new FieldMapping.FieldMappingInfo("n", "N", true));
             exporter.ElaboratesNotMappedFields = true;
             exporter.Export();
-            Assert.Equal(new[] { "a/1/new", "a/2/added" }, Rows());
+            Assert.Equal(new[] { "a/1/keep", "a/1/new", "a/2/added", "b/2/" }, Rows());
+            Assert.Equal("b", Execute("SELECT Code FROM Items WHERE Descr IS NULL").Rows[0][0]);
         }
 
         [Fact]
