@@ -69,8 +69,9 @@ namespace Pelnelix.Lib.File
         {
             if (Directory.Exists(pathToFolder))
             {
-                // Opens the parent of the folder and selects the folder itself.
-                ShowFileInExplorer(Path.GetDirectoryName(pathToFolder), pathToFolder);
+                // Opens the parent of the folder and selects the folder itself; a root with no
+                // parent is opened directly.
+                ShowFileInExplorer(Path.GetDirectoryName(pathToFolder) ?? pathToFolder, pathToFolder);
             }
         }
     }
