@@ -615,7 +615,11 @@ namespace Pelnelix.Lib.File
                             string decPart = (afterSplit.Length == 2) ? afterSplit[1] : string.Empty;
 
 
-                            intPart = this.PadValue(intPart, this.IntegerPartFillingChar, this.IntegerPartNChar, this.IntegerPartAlignment, cutSurplusChars);
+                            string negSign = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NegativeSign;
+                            if (this.IntegerPartFillingChar == '0' && this.IntegerPartAlignment == Alignment.Right && intPart.StartsWith(negSign))
+                                intPart = negSign + this.PadValue(intPart.Substring(negSign.Length), this.IntegerPartFillingChar, Math.Max(0, this.IntegerPartNChar - negSign.Length), this.IntegerPartAlignment, cutSurplusChars);
+                            else
+                                intPart = this.PadValue(intPart, this.IntegerPartFillingChar, this.IntegerPartNChar, this.IntegerPartAlignment, cutSurplusChars);
                             decPart = this.PadValue(decPart, this.DecimalPartFillingChar, this.DecimalPartNChar, this.DecimalPartAlignment, cutSurplusChars);
                             // The separator written here is the mapping's own DecimalSeparator,
                             // not the exporter's. For example, 12.5 with 5 and 2 zero-filled

@@ -70,6 +70,11 @@ namespace SWSuite.Tests.Lib
             qty.DecimalPartNChar = 2;
             qty.DecimalSeparator = ",";
             Assert.Equal(new[] { "00012,50", "00003,00" }, Export(exporter));
+
+            DataTable table = Table();
+            table.Rows[0]["Qty"] = -12.5;
+            exporter.DataTable = table;
+            Assert.Equal(new[] { "-0012,50", "00003,00" }, Export(exporter));
         }
     }
 }
