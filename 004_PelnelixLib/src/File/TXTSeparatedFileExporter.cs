@@ -288,11 +288,14 @@ namespace Pelnelix.Lib.File
                         {
                             //Sostituisce il carattere decimale se variato
                             char decsep = Convert.ToChar(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
-                            // Only the decimal separator is swapped. Separator characters inside
-                            // values are not escaped or quoted.
+                            // Only the decimal separator is swapped here. Values containing the
+                            // separator or line breaks are quoted before writing.
                             if (decsep != this.DecimalSeparator && valString.Contains(decsep))
                                 valString = valString.Replace(decsep, this.DecimalSeparator);
                         }
+                        string sep = this.Separator ?? ";";
+                        if ((sep.Length > 0 && valString.Contains(sep)) || valString.IndexOfAny(new[] { '\r', '\n' }) >= 0)
+                            valString = "\"" + valString.Replace("\"", "\"\"") + "\"";
                         writer.Write(valString);
                     }
 

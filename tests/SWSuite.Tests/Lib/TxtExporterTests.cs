@@ -44,6 +44,16 @@ namespace SWSuite.Tests.Lib
         }
 
         [Fact]
+        public void SeparatedValuesHoldingTheSeparatorAreQuoted()
+        {
+            DataTable table = Table();
+            table.Rows[0]["Name"] = "a;\"b\"";
+            var exporter = new TXTSeparatedFileExporter { DataTable = table, ElaboratesNotMappedFields = true, DecimalSeparator = ',' };
+            exporter.FieldsMapping.Add(new TXTSeparatedFileExporter.FieldMappingInfo("Qty", "Amount"));
+            Assert.Equal(new[] { "Amount;Name", "12,5;\"a;\"\"b\"\"\"", "3;" }, Export(exporter));
+        }
+
+        [Fact]
         public void SeparatedExportWithoutMappingsWritesNothing()
         {
             var exporter = new TXTSeparatedFileExporter { DataTable = Table(), FullFileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) };
