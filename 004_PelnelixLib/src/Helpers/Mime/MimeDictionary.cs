@@ -9,12 +9,14 @@ namespace Pelnelix.Lib.Helpers.Mime
     public class MimeDictionary
     {
         private static Dictionary<string, string> _Dic = null;
+        private static readonly object _DicLock = new object();
         private static Dictionary<string, string> _MimeDic
         {
             get
             {
-                // Built on first use without locking. Concurrent first calls can race while the
-                // table is being filled.
+                // Built on first use under a lock, so concurrent first calls wait until the
+                // table is filled.
+                lock (_DicLock)
                 if (_Dic == null)
                 {
                     // Keys are case-sensitive, so all of them must be lower case with no dot, to
