@@ -337,8 +337,6 @@ namespace Pelnelix.Lib.Imaging
         /// <returns></returns>
         public static Bitmap ResizeTo(Size newSize, System.Drawing.Bitmap origImage, bool mantainAspectRatio)
         {
-            // This clone is never used or disposed by the paths that follow.
-            System.Drawing.Bitmap _slide = (Bitmap)origImage.Clone();
             if (mantainAspectRatio)
             {
                 //Get type of ajustment
@@ -430,9 +428,6 @@ namespace Pelnelix.Lib.Imaging
                 throw new Exception("Size height greater then image height");
             if (s.Width > originalImage.Width)
                 throw new Exception("Size width greater then image width");
-
-            // This bitmap is replaced at the Clone below and never disposed.
-            _result = new System.Drawing.Bitmap(s.Width, s.Height);
 
             int _x = 0, _y = 0;
             // Integer division puts the odd pixel on the right or bottom. Example: width 101
