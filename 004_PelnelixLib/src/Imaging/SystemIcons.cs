@@ -20,6 +20,9 @@ namespace Pelnelix.Lib.Imaging
     	[DllImport("shell32.dll", EntryPoint = "ExtractIconA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
     	private static extern IntPtr ExtractIcon(int hInst, string lpszExeFileName, int nIconIndex);
 
+    	[DllImport("user32.dll", SetLastError = true)]
+    	private static extern bool DestroyIcon(IntPtr hIcon);
+
     	
         private static System.Collections.Hashtable _Types;
         /// <summary>
@@ -46,15 +49,18 @@ namespace Pelnelix.Lib.Imaging
     		if (string.IsNullOrEmpty(_ico))
     			return null;
     		else
-    			return ExtractIconFromFile(_ico).ToBitmap();
+    			using (System.Drawing.Icon _icon = ExtractIconFromFile(_ico))
+    				return _icon == null ? null : _icon.ToBitmap();
     	}
 
     	public static byte[] GetArrayIcon(string fileType)
     	{
     		byte[] _result = null;
 
-    		// A null icon for an unknown type makes the Save below throw.
+    		// A type without an icon gives null.
     		Bitmap _bit = GetIcon(fileType);
+    		if (_bit == null)
+    			return null;
 
     		MemoryStream _ms = new MemoryStream();
     		_bit.Save(_ms, ImageFormat.Png);
@@ -105,8 +111,8 @@ namespace Pelnelix.Lib.Imaging
     			// A non-numeric index after the comma throws FormatException.
     			_iconIndex = System.Int32.Parse(_iconIndexString);
     			// In the registry, negative values are resource ids rather than positions; here
-    			// they fall back to the first icon.
-    			if (_iconIndex < 0)
+    			// they are passed on, except -1, which falls back to the first icon.
+    			if (_iconIndex == -1)
     				_iconIndex = 0; // enforce non-negative values
     		}
 
@@ -121,8 +127,17 @@ namespace Pelnelix.Lib.Imaging
     		EmbeddedIconInfo _embedIcon = GetEmbeddedIconInfo(fileAndParam);
     		// get the HICON
     		IntPtr _hIcon = ExtractIcon(0, _embedIcon.FileName,_embedIcon.IconIndex);
-    		// create a managed Icon from the handle
-    		return System.Drawing.Icon.FromHandle(_hIcon);
+    		if (_hIcon == IntPtr.Zero || _hIcon == (IntPtr)1)
+    			return null;
+    		// create a managed Icon owning a copy of the handle, then release the original
+    		try
+    		{
+    			return (System.Drawing.Icon)System.Drawing.Icon.FromHandle(_hIcon).Clone();
+    		}
+    		finally
+    		{
+    			DestroyIcon(_hIcon);
+    		}
     	}
 
         protected static void FillFileTypeAndIcon()
