@@ -174,6 +174,9 @@ namespace Pelnelix.Lib.Localization
                     throw new ArgumentException("nameSpace is not valid identifier", "nameSpace");
             }
 
+            if (!GetAvailableCultures().Contains("INVARIANT"))
+                throw new InvalidOperationException("CSV has no invariant column");
+
             // A Language value other than these two produces no file.
             switch (lang)
             {
