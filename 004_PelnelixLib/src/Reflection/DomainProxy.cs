@@ -74,13 +74,9 @@ namespace Pelnelix.Lib.Reflection
                 if (!args.Name.Equals(LastResolvedName, StringComparison.InvariantCultureIgnoreCase))
                 {
                     LastResolvedName = args.Name;
-                    try
-                    {
-                        // Any load failure is swallowed here and null is returned, so the outer
-                        // fallback below is reached only if the name comparison itself throws.
-                        myAssembly = Assembly.Load(args.Name);
-                    }
-                    catch { }
+                    // A load failure goes to the outer fallback below, which loads the assembly
+                    // from this library's directory.
+                    myAssembly = Assembly.Load(args.Name);
 
                 }
             }
@@ -225,11 +221,7 @@ namespace Pelnelix.Lib.Reflection
                     if (!args.Name.Equals(LastResolvedName, StringComparison.InvariantCultureIgnoreCase))
                     {
                         LastResolvedName = args.Name;
-                        try
-                        {
-                            myAssembly = Assembly.Load(args.Name);
-                        }
-                        catch { }
+                        myAssembly = Assembly.Load(args.Name);
 
                     }
                 }
