@@ -114,6 +114,17 @@ namespace Pelnelix.Lib.Registry
                         break;
                 }
             }
+            // A path missing from the 64-bit view is looked up again in the 32-bit view.
+            if (currentKey == null && Environment.Is64BitProcess)
+            {
+                currentKey = RegistryKey.OpenBaseKey(hive, RegistryView.Registry32);
+                foreach (string key in fKey.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    currentKey = currentKey.OpenSubKey(key, writeAccess);
+                    if (currentKey == null)
+                        break;
+                }
+            }
             return currentKey;
         }
 
