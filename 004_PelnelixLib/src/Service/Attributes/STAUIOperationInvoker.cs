@@ -53,7 +53,7 @@ namespace Pelnelix.Lib.Service.Attributes
                 }));
 
             staThread.SetApartmentState(ApartmentState.STA);
-            staThread.Start();
+            staThread.Start(operationContext);
             staThread.Join();
 
             outputs = staOutput;
