@@ -246,6 +246,23 @@ namespace Pelnelix.Lib.DM
             return refsArray;
         }
 
+        private List<RefItemInfo> GetDescendants()
+        {
+            var visited = new HashSet<RefItemInfo> { this };
+            var result = new List<RefItemInfo>();
+            var stack = new Stack<RefItemInfo>(this.ChildrenInternal);
+            while (stack.Count > 0)
+            {
+                RefItemInfo item = stack.Pop();
+                if (!visited.Add(item))
+                    continue;
+                result.Add(item);
+                foreach (RefItemInfo child in item.ChildrenInternal)
+                    stack.Push(child);
+            }
+            return result;
+        }
+
         public void Replace(ISwDMApplication4 app, bool recursive = true)
         {
             if (app == null)
@@ -301,8 +318,8 @@ namespace Pelnelix.Lib.DM
 
                 if (recursive)
                 {
-                    foreach (RefItemInfo child in this.ChildrenInternal)
-                        child.Replace(app, recursive);
+                    foreach (RefItemInfo child in this.GetDescendants())
+                        child.Replace(app, false);
                 }
             }
         }
