@@ -1,6 +1,7 @@
 using System.IO;
 using System.Diagnostics;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System;
 
@@ -100,45 +101,50 @@ namespace Pelnelix.Lib.Log
                 if (!Settings.KeepLogFileOpened)
                     _Mutex.WaitOne();
 
-                PrepareStream();
-
-                if (_Stream != null)
+                try
                 {
-                    DateTime now = DateTime.Now;
-                    string preLog = GetPreLogString(now, LogType.Info, 0);
-                    int preLogLength = preLog.Length;
-                    string spaces = "";
-                    // The loop runs preLogLength + 1 times, one extra space for the separator
-                    // written after the prefix, so continuation lines align with the text column.
-                    for (int i = 0; i <= preLogLength; i++)
-                        spaces += " ";
+                    PrepareStream();
 
-                    // Only "\r\n" is matched; a bare "\n" is not indented or prefixed with the
-                    // header char.
-                    logDescr = logDescr.Replace("\r\n", "\r\n" + spaces + _Settings.HeaderChar.ToString() + " "); //Adds an header char and a space after each newline
+                    if (_Stream != null)
+                    {
+                        DateTime now = DateTime.Now;
+                        string preLog = GetPreLogString(now, LogType.Info, 0);
+                        int preLogLength = preLog.Length;
+                        string spaces = "";
+                        // The loop runs preLogLength + 1 times, one extra space for the separator
+                        // written after the prefix, so continuation lines align with the text column.
+                        for (int i = 0; i <= preLogLength; i++)
+                            spaces += " ";
 
-                    string s = logDescr;
-                    string sChar = "";
-                    for (int i = 0; i < _Settings.HeaderSeparatorLength; i++)
-                        sChar += _Settings.HeaderChar.ToString();
+                        // Only "\r\n" is matched; a bare "\n" is not indented or prefixed with the
+                        // header char.
+                        logDescr = logDescr.Replace("\r\n", "\r\n" + spaces + _Settings.HeaderChar.ToString() + " "); //Adds an header char and a space after each newline
 
-                    sChar = spaces + sChar;
+                        string s = logDescr;
+                        string sChar = "";
+                        for (int i = 0; i < _Settings.HeaderSeparatorLength; i++)
+                            sChar += _Settings.HeaderChar.ToString();
 
-                    _Stream.WriteLine(sChar);
+                        sChar = spaces + sChar;
 
-                    _Stream.WriteLine(preLog + " " + _Settings.HeaderChar.ToString() + " " + s);
-                    _Stream.WriteLine(sChar);
+                        _Stream.WriteLine(sChar);
 
-                    _Stream.Flush();
-                    _LastLog = now;
+                        _Stream.WriteLine(preLog + " " + _Settings.HeaderChar.ToString() + " " + s);
+                        _Stream.WriteLine(sChar);
+
+                        _Stream.Flush();
+                        _LastLog = now;
+                    }
                 }
-
-                // In reopen mode the stream is closed before releasing the mutex so another
-                // process finds the file unlocked and its size up to date.
-                if (!Settings.KeepLogFileOpened)
+                finally
                 {
-                    CloseAndDestoryStream();
-                    _Mutex.ReleaseMutex();
+                    // In reopen mode the stream is closed before releasing the mutex so another
+                    // process finds the file unlocked and its size up to date.
+                    if (!Settings.KeepLogFileOpened)
+                    {
+                        CloseAndDestoryStream();
+                        _Mutex.ReleaseMutex();
+                    }
                 }
 
             }
@@ -158,31 +164,36 @@ namespace Pelnelix.Lib.Log
                     if (!Settings.KeepLogFileOpened)
                         _Mutex.WaitOne();
 
-                    PrepareStream();
-
-                    if (_Stream != null)
+                    try
                     {
-                        DateTime now = DateTime.Now;
-                        string preLog = GetPreLogString(now, type, logLevel);
-                        int preLogLength = preLog.Length;
-                        string spaces = "";
-                        for (int i = 0; i <= preLogLength; i++)
-                            spaces += " ";
+                        PrepareStream();
 
-                        // Continuation lines are padded to the width of the prefix; for a 60-char
-                        // prefix each line after a "\r\n" starts with 61 spaces.
-                        logDescr = logDescr.Replace("\r\n", "\r\n" + spaces);
+                        if (_Stream != null)
+                        {
+                            DateTime now = DateTime.Now;
+                            string preLog = GetPreLogString(now, type, logLevel);
+                            int preLogLength = preLog.Length;
+                            string spaces = "";
+                            for (int i = 0; i <= preLogLength; i++)
+                                spaces += " ";
 
-                        preLog = preLog + " " + logDescr;
-                        _Stream.WriteLine(preLog);
-                        _Stream.Flush();
-                        _LastLog = now;
+                            // Continuation lines are padded to the width of the prefix; for a 60-char
+                            // prefix each line after a "\r\n" starts with 61 spaces.
+                            logDescr = logDescr.Replace("\r\n", "\r\n" + spaces);
+
+                            preLog = preLog + " " + logDescr;
+                            _Stream.WriteLine(preLog);
+                            _Stream.Flush();
+                            _LastLog = now;
+                        }
                     }
-
-                    if (!Settings.KeepLogFileOpened)
+                    finally
                     {
-                        CloseAndDestoryStream();
-                        _Mutex.ReleaseMutex();
+                        if (!Settings.KeepLogFileOpened)
+                        {
+                            CloseAndDestoryStream();
+                            _Mutex.ReleaseMutex();
+                        }
                     }
                 }
             }
@@ -279,32 +290,39 @@ namespace Pelnelix.Lib.Log
         protected virtual void Compress(string sourceFileName, bool deleteSource)
         {
             // Compression runs on its own thread, outside the lock and the mutex, so logging
-            // continues; an exception there is not caught by the caller.
+            // continues; an exception there is traced, not thrown.
             Thread trd = new Thread(new ThreadStart(delegate ()
             {
-                using (FileStream originalFileStream = File.OpenRead(sourceFileName))
+                try
                 {
-                    // The moved file keeps its ".txt" extension, so ChangeExtension swaps it for
-                    // ".gz" rather than appending.
-                    using (FileStream compressedFileStream = File.Create(Path.ChangeExtension(sourceFileName, ".gz")))
+                    using (FileStream originalFileStream = File.OpenRead(sourceFileName))
                     {
-                        using (System.IO.Compression.GZipStream compressionStream = new System.IO.Compression.GZipStream(compressedFileStream,
-                           System.IO.Compression.CompressionMode.Compress))
+                        // The moved file keeps its ".txt" extension, so ChangeExtension swaps it for
+                        // ".gz" rather than appending.
+                        using (FileStream compressedFileStream = File.Create(Path.ChangeExtension(sourceFileName, ".gz")))
                         {
-                            byte[] bytes = new byte[4096];
-                            int ncount;
-                            while ((ncount = originalFileStream.Read(bytes, 0, bytes.Length)) != 0)
-                                compressionStream.Write(bytes, 0, ncount);
+                            using (System.IO.Compression.GZipStream compressionStream = new System.IO.Compression.GZipStream(compressedFileStream,
+                               System.IO.Compression.CompressionMode.Compress))
+                            {
+                                byte[] bytes = new byte[4096];
+                                int ncount;
+                                while ((ncount = originalFileStream.Read(bytes, 0, bytes.Length)) != 0)
+                                    compressionStream.Write(bytes, 0, ncount);
+                            }
                         }
                     }
+
+                    // Pruning runs after this archive exists so the new archive counts toward
+                    // MaxBackupsNumber.
+                    DeleteOldBackup(sourceFileName);
+
+                    if (deleteSource)
+                        File.Delete(sourceFileName);
                 }
-
-                // Pruning runs after this archive exists so the new archive counts toward
-                // MaxBackupsNumber.
-                DeleteOldBackup(sourceFileName);
-
-                if (deleteSource)
-                    File.Delete(sourceFileName);
+                catch (Exception ex)
+                {
+                    Trace.WriteLine(ex.ToString());
+                }
             }));
 
             trd.Start();
@@ -327,9 +345,9 @@ namespace Pelnelix.Lib.Log
             DirectoryInfo di = new DirectoryInfo(dir);
 
             // Names differ only in the fixed-width timestamps, so descending name order is newest
-            // first and everything after the first MaxBackupsNumber is deleted. The "name*"
-            // pattern also matches other logs whose name begins with the same prefix.
-            FileInfo[] files = di.GetFiles(name + "*.gz").OrderByDescending(x => x.FullName).Skip(_Settings.MaxBackupsNumber).ToArray();
+            // first and everything after the first MaxBackupsNumber is deleted. Only names of the
+            // form prefix_timestamp_timestamp.gz are kept from the "name*" pattern.
+            FileInfo[] files = di.GetFiles(name + "*.gz").Where(x => Regex.IsMatch(x.Name, "^" + Regex.Escape(name) + @"_\d{14}_\d{14}\.gz$", RegexOptions.IgnoreCase)).OrderByDescending(x => x.FullName).Skip(_Settings.MaxBackupsNumber).ToArray();
 
             foreach (var item in files)
                 File.Delete(item.FullName);

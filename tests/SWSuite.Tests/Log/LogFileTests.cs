@@ -16,7 +16,10 @@ namespace SWSuite.Tests.Log
             string path = Path.Combine(dir, "app.txt");
             try
             {
-                var log = new LogFile(new LogSettings { LogLevel = 1, MaxLogFileSize = 300 }, path);
+                Directory.CreateDirectory(dir);
+                string otherLogBackup = Path.Combine(dir, "apple_20240101000000_20240102000000.gz");
+                File.WriteAllText(otherLogBackup, "");
+                var log = new LogFile(new LogSettings { LogLevel = 1, MaxLogFileSize = 300, MaxBackupsNumber = 1 }, path);
                 log.LogInfo(0, "first entry");
                 log.LogWarning(2, "too detailed");
                 log.LogError(1, "second entry");
@@ -36,6 +39,7 @@ namespace SWSuite.Tests.Log
                     backups = Directory.GetFiles(dir, "app_*.gz");
                 }
                 Assert.Single(backups);
+                Assert.True(File.Exists(otherLogBackup));
                 using (var gz = new GZipStream(File.OpenRead(backups[0]), CompressionMode.Decompress))
                 using (var reader = new StreamReader(gz))
                     Assert.Contains("first entry", reader.ReadToEnd());
@@ -47,6 +51,30 @@ namespace SWSuite.Tests.Log
             {
                 if (Directory.Exists(dir))
                     Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void AFailedWriteReleasesTheMutexOtherLogsWaitFor()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string notAFolder = Path.Combine(dir, "file");
+                File.WriteAllText(notAFolder, "");
+                var failing = new LogFile(new LogSettings(), Path.Combine(notAFolder, "app.txt"));
+                Assert.ThrowsAny<IOException>(() => failing.LogInfo("lost"));
+
+                var other = new LogFile(new LogSettings(), Path.Combine(dir, "other.txt"));
+                var writer = new Thread(() => other.LogInfo("written")) { IsBackground = true };
+                writer.Start();
+                Assert.True(writer.Join(5000));
+                Assert.Contains("written", File.ReadAllText(Path.Combine(dir, "other.txt")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
     }
