@@ -103,6 +103,7 @@ namespace Pelnelix.Lib.SW.EventHandling
             {
                 DocView docView = ((DocView)(OpenModelViews[mView]));
                 OpenModelViews.Remove(mView);
+                docView.DetachEventHandlers();
                 mView = null;
                 docView = null;
             }
