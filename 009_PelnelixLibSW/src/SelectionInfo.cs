@@ -121,7 +121,7 @@ namespace Pelnelix.Lib.SW {
             else if (doc.IsDrawing()) {
               // In a drawing, the component is kept only when the object can be cast to
               // DrawingComponent; otherwise it is skipped.
-              SolidWorks.Interop.sldworks.DrawingComponent selDrawComp = ((object)swSelectionMgr.GetSelectedObjectsComponent3(si, -1) as SolidWorks.Interop.sldworks.DrawingComponent);
+              SolidWorks.Interop.sldworks.DrawingComponent selDrawComp = (swSelectionMgr.GetSelectedObject6(si, -1) as SolidWorks.Interop.sldworks.DrawingComponent);
               if ((selDrawComp != null)) {
                 selDrComps.Add(selDrawComp);
               }
