@@ -12,9 +12,18 @@ namespace Pelnelix.Lib.SW.Utilities
     public class SessionManager
     {
         List<string> DisabledAddins { get; set; }
-        Thread KillerThread { get; set; }
+        [ThreadStatic]
+        static Thread workerKillerThread;
 
-        bool TerminateKillerThread { get; set; }
+        Thread KillerThread { get { return workerKillerThread; } set { workerKillerThread = value; } }
+
+        readonly HashSet<Thread> terminatedKillers = new HashSet<Thread>();
+
+        bool TerminateKillerThread
+        {
+            get { lock (terminatedKillers) { return terminatedKillers.Contains(Thread.CurrentThread); } }
+            set { lock (terminatedKillers) { if (value) terminatedKillers.Add(KillerThread); else terminatedKillers.Remove(KillerThread); } }
+        }
 
         public SessionManagerState State { get; internal set; }
 
@@ -204,9 +213,8 @@ namespace Pelnelix.Lib.SW.Utilities
         }
 
         /// <summary>
-        /// Only one killer thread field exists for the whole manager, so with more than one worker
-        /// a new StartKiller replaces the reference held by another worker, and
-        /// TerminateKillerThread is a single flag shared by every killer.
+        /// Each worker thread keeps its own killer thread reference, and TerminateKillerThread is
+        /// tracked per killer thread, so one worker's killer does not affect another's.
         /// </summary>
         void StartKiller(int processId, int timeOut)
         {
