@@ -23,8 +23,8 @@ namespace Pelnelix.Lib.SW.Utilities
         /// <returns></returns>
         public static int GetProcessMemoryUsage(int pid)
         {
-            // Throws if no process has this id; the counter below is looked up by process name, so
-            // with several sldworks instances it may read a different one.
+            // Throws if no process has this id; the counter instance is matched to this id through
+            // its "ID Process" value.
             Process proc = Process.GetProcessById(pid);
             int resp = 0;
 
@@ -33,7 +33,7 @@ namespace Pelnelix.Lib.SW.Utilities
             {
                 CategoryName = "Process",
                 CounterName = "Working Set - Private",
-                InstanceName = proc.ProcessName
+                InstanceName = GetProcessInstanceName(proc)
             };
             // Get the value and convert it to MB
             resp = Convert.ToInt32(Convert.ToInt64(privatemem.NextValue()) / (1024 * 1024));
@@ -41,6 +41,23 @@ namespace Pelnelix.Lib.SW.Utilities
             privatemem.Dispose();
 
             return resp;
+        }
+
+        private static string GetProcessInstanceName(Process proc)
+        {
+            var category = new PerformanceCounterCategory("Process");
+            foreach (string instance in category.GetInstanceNames().Where(x => x.StartsWith(proc.ProcessName, StringComparison.OrdinalIgnoreCase)))
+            {
+                try
+                {
+                    using (var idCounter = new PerformanceCounter("Process", "ID Process", instance, true))
+                    {
+                        if ((int)idCounter.RawValue == proc.Id) return instance;
+                    }
+                }
+                catch (InvalidOperationException) { }
+            }
+            return proc.ProcessName;
         }
 
         /// <summary>
@@ -307,7 +324,7 @@ namespace Pelnelix.Lib.SW.Utilities
             RegistryKey AddInsKey = null;
 
             if (isLocalMachine)
-                AddInsKey = RegistryUtils.GetSubKey(@"HKEY_LOCAL_MACHINE\SOFTWARE\SolidWorks\AddIns\", true);
+                AddInsKey = RegistryUtils.GetSubKey(@"HKEY_LOCAL_MACHINE\SOFTWARE\SolidWorks\AddIns\", false);
             else
                 AddInsKey = RegistryUtils.GetSubKey(@"HKEY_CURRENT_USER\SOFTWARE\SolidWorks\AddInsStartup\", true);
 
@@ -318,7 +335,7 @@ namespace Pelnelix.Lib.SW.Utilities
                 RegistryKey AddInKey = null;
 
                 if (isLocalMachine)
-                    AddInKey = RegistryUtils.GetSubKey(@"HKEY_LOCAL_MACHINE\SOFTWARE\SolidWorks\AddIns\" + skey, true);
+                    AddInKey = RegistryUtils.GetSubKey(@"HKEY_LOCAL_MACHINE\SOFTWARE\SolidWorks\AddIns\" + skey, false);
                 else
                     AddInKey = RegistryUtils.GetSubKey(@"HKEY_CURRENT_USER\SOFTWARE\SolidWorks\AddInsStartup\" + skey, true);
 
