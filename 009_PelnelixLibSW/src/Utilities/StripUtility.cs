@@ -79,8 +79,8 @@ namespace Pelnelix.Lib.SW.Utilities
                 {
                     // Each image is resized to a square cell before drawing at x = i *
                     // sizeInPixel.
-                    Bitmap toAdd = ImageManager.ResizeTo(new Size(sizeInPixel, sizeInPixel), stripImages[i], true);
-                    g.DrawImage(toAdd, new PointF(i * sizeInPixel, 0));
+                    using (Bitmap toAdd = ImageManager.ResizeTo(new Size(sizeInPixel, sizeInPixel), stripImages[i], true))
+                        g.DrawImage(toAdd, new PointF(i * sizeInPixel, 0));
                 }
             }
 
