@@ -40,7 +40,7 @@ namespace Pelnelix.Lib.UI.WPF.Animations
             DoubleAnimation anim = new DoubleAnimation();
             anim.From = from ?? convertedFrom;
             anim.To = to;
-            return Animate(element, prop, anim, durationMS, null, null, callbackFunc);
+            return Animate(element, prop, anim, durationMS, accel, decel, callbackFunc);
         }
 
         // Animates a form using an AnimationTimeline
