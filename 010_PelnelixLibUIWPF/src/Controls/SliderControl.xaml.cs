@@ -213,9 +213,9 @@ namespace Pelnelix.Lib.UI.WPF.Controls
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            // Only the first page is shown on load, whatever CurrentPageIndex holds, so Pages
+            // Only the first page is shown on the first load, whatever CurrentPageIndex holds, so Pages
             // should be filled before the control loads.
-            if (this.Pages != null && this.Pages.Count > 0)
+            if (this.Pages != null && this.Pages.Count > 0 && mainCanvans.Children.Count == 0)
             {
                 mainCanvans.Children.Add(this.Pages[0]);
                 this.Pages[0].SetBinding(WidthProperty, new Binding("ActualWidth") { Source = this });
