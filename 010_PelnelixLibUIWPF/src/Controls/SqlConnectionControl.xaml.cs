@@ -617,6 +617,10 @@ namespace Pelnelix.Lib.UI.WPF.Controls
                                     DbName = NewDatabaseName;
                                 }
                             }
+                            catch (Exception ex)
+                            {
+                                DisplayExceptionWindow.ShowDialog(this, ex);
+                            }
                             finally
                             {
                                 if (conn.State == ConnectionState.Open)
