@@ -29,6 +29,9 @@ namespace Pelnelix.Lib.UI.WPF.Converters
         [DllImport("Shell32.dll")]
         private static extern int ExtractIconEx(string libName, int iconIndex, IntPtr[] largeIcon, IntPtr[] smallIcon, uint nIcons);
 
+        [DllImport("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         private Icon GetIconForExtension(string extension, ShellIconSize size)
         {
             // A missing HKCR key for the extension, including an empty extension from a path
@@ -74,8 +77,8 @@ namespace Pelnelix.Lib.UI.WPF.Converters
                 iconIndex, size == ShellIconSize.LargeIcon ? sIcons : null,
                 size == ShellIconSize.SmallIcon ? sIcons : null, 1);
 
-            // The icon handle from ExtractIconEx is wrapped here but never destroyed in this
-            // class.
+            // The icon handle from ExtractIconEx is wrapped here and destroyed by Convert once
+            // the image has been made.
             if (readIconCount > 0)
                 return Icon.FromHandle(sIcons[0]);
 
@@ -120,7 +123,17 @@ namespace Pelnelix.Lib.UI.WPF.Converters
                 var docExt = Path.GetExtension(docPath);
                 var icon = GetIconForExtension(docExt, ShellIconSize.SmallIcon);
                 if (icon != null)
-                    return ToImageSource(icon);
+                {
+                    try
+                    {
+                        return ToImageSource(icon);
+                    }
+                    finally
+                    {
+                        DestroyIcon(icon.Handle);
+                        icon.Dispose();
+                    }
+                }
 
                 return null;
             }
