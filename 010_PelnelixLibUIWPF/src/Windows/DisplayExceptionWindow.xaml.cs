@@ -71,9 +71,15 @@ namespace Pelnelix.Lib.UI.WPF.Windows
         {
             // Setting DialogResult before Close() is what makes a modal ShowDialog return true
             // when the control's Close event fires. Setting DialogResult on a window shown
-            // modeless with Show() throws an InvalidOperationException in WPF, so this handler
-            // only works as-is for windows opened through ShowDialog.
-            DialogResult = true; // This is needed to be set so that the ShowDialog returns the proper bool? values
+            // modeless with Show() throws an InvalidOperationException in WPF, so that case is
+            // caught and the window is simply closed.
+            try
+            {
+                DialogResult = true; // This is needed to be set so that the ShowDialog returns the proper bool? values
+            }
+            catch (InvalidOperationException)
+            {
+            }
             Close();
         }
 
@@ -391,8 +397,8 @@ namespace Pelnelix.Lib.UI.WPF.Windows
         public static void Show(IntPtr ownerHandle, Exception ex)
         {
             DisplayExceptionWindow window = new DisplayExceptionWindow(ex);
-            // This is the modeless counterpart of WPFWinShowDialog. Because exceptionControl_Close
-            // sets DialogResult, closing a window shown this way can throw in that handler.
+            // This is the modeless counterpart of WPFWinShowDialog. exceptionControl_Close skips
+            // DialogResult for a window shown this way and just closes it.
             FormInterop.WPFWinShow(ownerHandle, window);
         }
 
