@@ -82,8 +82,8 @@ namespace SWSuite.AddinLoader
 
 
         /// <summary>
-        /// Outside SOLIDWORKS the loader's own assembly location is used for all three path fields,
-        /// since no executable path is available here.
+        /// Outside SOLIDWORKS the loader's own assembly location and its folder are used for the
+        /// three path fields, since no executable path is available here.
         /// </summary>
         private void BatchModeExecution(List<string> files)
         {
@@ -97,7 +97,7 @@ namespace SWSuite.AddinLoader
                 AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
 
                 _LoaderFullPath = Assembly.GetExecutingAssembly().Location;
-                _LoaderPath = _LoaderFullPath;
+                _LoaderPath = Path.GetDirectoryName(_LoaderFullPath);
                 _SWExePath = _LoaderPath;
                 
 
