@@ -752,9 +752,9 @@ namespace SWSuite.ExportNeutralComponent.ModelView
                     {
                         // Compares the trimmed names ignoring case and skips this profile by
                         // reference, so " Steel " and "steel" clash. A sibling with a null name
-                        // throws, lands in the catch, and is reported as a duplicate.
+                        // is skipped.
                         profileNameIsNotDuplicated = Parent.Profiles
-                            .Where(x => x != this && x.ProfileName.Trim()
+                            .Where(x => x != this && x.ProfileName != null && x.ProfileName.Trim()
                                 .Equals(ProfileName.Trim(),
                                         StringComparison.CurrentCultureIgnoreCase))
                             .Count() == 0;
