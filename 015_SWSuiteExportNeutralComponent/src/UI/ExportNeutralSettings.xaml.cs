@@ -283,7 +283,7 @@ namespace SWSuite.ExportNeutralComponent.UI
         {
             var exportNeutralViewModel = this.DataContext as ExportNeutralCollectionViewModel;
 
-            var editor = new ExpressionEditorControl(GetColumns(exportNeutralViewModel.SelectedProfile.EDrawingsPartNamingRule, true).Last());
+            var editor = new ExpressionEditorControl(GetColumns(exportNeutralViewModel.SelectedProfile.EDrawingsPartNamingRule, false).Last());
             ExpressionEditorHelper.ShowExpressionEditor(editor, this, (dialogResult) =>
             {
                 if (dialogResult == true)
@@ -297,7 +297,7 @@ namespace SWSuite.ExportNeutralComponent.UI
         {
             var exportNeutralViewModel = this.DataContext as ExportNeutralCollectionViewModel;
 
-            var editor = new ExpressionEditorControl(GetColumns(exportNeutralViewModel.SelectedProfile.EDrawingsAssemblyNamingRule, true).Last());
+            var editor = new ExpressionEditorControl(GetColumns(exportNeutralViewModel.SelectedProfile.EDrawingsAssemblyNamingRule, false).Last());
             ExpressionEditorHelper.ShowExpressionEditor(editor, this, (dialogResult) =>
             {
                 if (dialogResult == true)
