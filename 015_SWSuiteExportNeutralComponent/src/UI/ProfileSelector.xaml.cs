@@ -40,9 +40,9 @@ namespace SWSuite.ExportNeutralComponent.UI
             if (DataContext != null)
             {
                 // Only a List context gets a preselection, and setting SelectedItem reaches
-                // SelectedProfile through the two-way binding. First() throws on an empty list.
+                // SelectedProfile through the two-way binding. An empty list leaves no selection.
                 if (DataContext is List<ExportNeutralProfile> profile_list)
-                    profiles.SelectedItem = profile_list.First();
+                    profiles.SelectedItem = profile_list.FirstOrDefault();
             }
 
         }
