@@ -158,6 +158,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
                 info.ComputeAllExport();
             }
 
+            model.CloseDoc();
             return info;
         }
 
@@ -228,6 +229,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
 
                                 if (!onlyFirstLevel)
                                     module.Children = RetriveFileTreeRec(app, refDoc, onlyFirstLevel, includeDrawings);
+                                refDoc.CloseDoc();
                             }
                         }
                     }
@@ -294,6 +296,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
                                     if (includeDrawings)
                                         submodule.CorrespondingDrawingsPath = GetDrawings(app, doc.FullName);
                                 }
+                                doc.CloseDoc();
                             }
                         }
                     }
@@ -312,6 +315,8 @@ namespace SWSuite.ExportNeutralComponent.Utility
                                 // a type check.
                                 SwDmDocumentType refDocType = AppUtility.GetDMDocType(view.ReferencedDocument);
                                 ISwDMDocument19 doc = (ISwDMDocument19)app.GetDocument(view.ReferencedDocument, AppUtility.GetDMDocType(view.ReferencedDocument), true, out SwDmDocumentOpenError error);
+                                if (doc == null)
+                                    continue;
                                 List<string> confOrSheets = ((string[])doc.ConfigurationManager.GetConfigurationNames()).ToList();
                                 string activeSheetOrCfg = doc.ConfigurationManager.GetActiveConfigurationName();
                                 string bestConfiguration = view.ReferencedConfiguration;
@@ -338,6 +343,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
                                     if (!onlyFirstLevel)
                                         submodule.Children = RetriveTreeRec(app, doc, bestConfiguration, onlyFirstLevel, includeDrawings, profile, useReferencedConfiguration);
                                 }
+                                doc.CloseDoc();
                             }
                             break;
                         }
@@ -363,6 +369,8 @@ namespace SWSuite.ExportNeutralComponent.Utility
             foreach (var p in path)
             {
                 ISwDMDocument19 model = (ISwDMDocument19)app.GetDocument(p, SwDmDocumentType.swDmDocumentDrawing, true, out SwDmDocumentOpenError error);
+                if (model == null)
+                    continue;
                 List<string> confOrSheets = ((string[])model.GetSheetNames()).ToList();
                 string activeSheetOrCfg = model.GetActiveSheetName();
 
@@ -376,6 +384,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
                     FullPath = p,
                     
                 });
+                model.CloseDoc();
             }
 
             return ris;
