@@ -77,6 +77,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
         {
           var dmDocMainModel = dmApp.GetDocument(mainModel.GetPathName(), (SwDmDocumentType)mainModel.GetType(), true, out SwDmDocumentOpenError errors) as ISwDMDocument19;
           mainModelComponent.Children = RetriveFileTreeRec(dmApp, dmDocMainModel, profile.ExportType == ExportModel.OnlyFirstLevel, profile.IncludeDrawings);
+          dmDocMainModel.CloseDoc();
         }
       }
       else
@@ -213,6 +214,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
               // Recursion stops after the first level when onlyFirstLevel is set. Otherwise it
               // descends until no component references remain.
               if (!onlyFirstLevel) currentComponentInfo.Children = RetriveFileTreeRec(app, currentdoc, onlyFirstLevel, includeDrawings);
+              currentdoc.CloseDoc();
             }
           }
 
@@ -362,11 +364,13 @@ namespace SWSuite.ExportNeutralComponent.Utility
         foreach (string drawing in drawings)
         {
           var drw = (ISwDMDocument19)app.GetDocument(drawing, SwDmDocumentType.swDmDocumentDrawing, true, out SwDmDocumentOpenError e);
+          if (drw == null) continue;
 
           var configurationsDrw = ((string[])drw.GetSheetNames()).ToList();
           string drwActiveCfg = drw.GetActiveSheetName();
 
           result.Add(new ComponentInfo { Properties = GetAllFilePropertiesWithDocumentManager(drw, null), ConfigurationName = "@", ModelDocType = 3, FullPath = drawing, ActiveConfiguration = drwActiveCfg, AllConfigurationsOrSheets = configurationsDrw });
+          drw.CloseDoc();
         }
       }
 
