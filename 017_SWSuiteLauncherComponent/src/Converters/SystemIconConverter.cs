@@ -181,8 +181,7 @@ namespace SWSuite.LauncherComponent.Converters
         private static extern bool DeleteObject(IntPtr hObject);
 
         /// <summary>
-        /// parameter is parsed but not used. A null or extension-less value yields an empty key; a
-        /// null key throws before the try block.
+        /// parameter is parsed but not used. A null or extension-less value yields an empty key.
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -193,7 +192,7 @@ namespace SWSuite.LauncherComponent.Converters
             }
             string extension = value as string ;
 
-            string extensionUpper = System.IO.Path.GetExtension(extension);
+            string extensionUpper = System.IO.Path.GetExtension(extension) ?? string.Empty;
 
             if (CachedImages.ContainsKey(extensionUpper.ToUpper()))
                 return CachedImages[extensionUpper.ToUpper()];
