@@ -105,6 +105,8 @@ namespace SWSuite.SaveAsComponent.ModelView
         /// </summary>
         private void CalculateNewDrawingPaths()
         {
+            if (string.IsNullOrWhiteSpace(NewPath))
+                return;
             var dir = Path.GetDirectoryName(NewPath);
             var fileName = Path.GetFileNameWithoutExtension(NewPath);
             var oldFileName = Path.GetFileNameWithoutExtension(OldPath);
