@@ -22,7 +22,7 @@ namespace DoceboApiWrapper.Models
 
         /// <summary>
         /// Builds the query string; each clause gets a leading "&amp;", and the first one is then
-        /// stripped. Values are not URL-encoded.
+        /// stripped. Only search_text is URL-encoded.
         /// </summary>
         public string GetPostData()
         {
@@ -37,7 +37,7 @@ namespace DoceboApiWrapper.Models
             }
             if (!string.IsNullOrWhiteSpace(this.search_text))
             {
-                clauses += "&search_text=" + this.search_text;
+                clauses += "&search_text=" + System.Uri.EscapeDataString(this.search_text);
             }
             if (!string.IsNullOrWhiteSpace(this.sort_attr))
             {
