@@ -175,9 +175,9 @@ namespace SWSuite.ExportNeutralComponent.ModelView
                 {
                     try
                     {
-                        // If the query throws, for example because another profile has a null
-                        // name, the flag stays false and the name is reported as a duplicate.
-                        duplicateModelTypeName = Parent.Profiles.Where(x => x != this && x.ProfileName.Trim().Equals(ProfileName.Trim(), StringComparison.CurrentCultureIgnoreCase)).Count() == 0;
+                        // A profile with a null name is skipped; if the query throws, the flag
+                        // stays false and the name is reported as a duplicate.
+                        duplicateModelTypeName = Parent.Profiles.Where(x => x != this && x.ProfileName != null && x.ProfileName.Trim().Equals(ProfileName.Trim(), StringComparison.CurrentCultureIgnoreCase)).Count() == 0;
                     }
                     catch { }
 

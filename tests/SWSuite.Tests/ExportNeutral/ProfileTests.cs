@@ -32,6 +32,15 @@ namespace SWSuite.Tests.ExportNeutral
 
             second.ProfileName = "  ";
             Assert.Equal(Strings.InsertProfileName, Error(second, "ProfileName"));
+            second.ProfileName = null;
+            settings.Profiles[0].ProfileName = "Mill";
+            Assert.Null(settings.Profiles[0].GetErrors("ProfileName"));
+            var legacy = new ExportNeutralCollectionViewModel();
+            legacy.AddProfile();
+            legacy.AddProfile();
+            legacy.Profiles[1].ProfileName = null;
+            legacy.Profiles[0].ProfileName = "Mill";
+            Assert.Null(legacy.Profiles[0].GetErrors("ProfileName"));
 
             second.ProfileName = "Shop";
             Assert.Null(second.GetErrors("ProfileName"));
