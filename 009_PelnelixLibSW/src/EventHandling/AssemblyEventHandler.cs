@@ -32,7 +32,7 @@ namespace Pelnelix.Lib.SW.EventHandling
             DetachEventHandlers();
 
             // Restituisce il puntatore al PM.
-            return Owner.OnAssemblyFileSaveAsNotify(AsmDoc, DestroyType);
+            return Owner.OnAssemblyDestroyNotify(AsmDoc, DestroyType);
         }
 
         private Int32 AsmDoc_FileSaveAsNotify2(String FileName)

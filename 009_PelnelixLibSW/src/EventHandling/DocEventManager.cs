@@ -59,7 +59,7 @@ namespace Pelnelix.Lib.SW.EventHandling
         /// <param name="prtDoc"></param>
         /// <param name="DestroyType"></param>
         /// <returns></returns>
-        protected internal int OnPartFileSaveAsNotify(PartDoc prtDoc, int DestroyType)
+        protected internal int OnPartDestroyNotify(PartDoc prtDoc, int DestroyType)
         {
             // With several subscribers, a multicast delegate returns only the last handler's
             // result, so earlier handlers cannot decide what is returned. The same holds for every
@@ -200,7 +200,7 @@ namespace Pelnelix.Lib.SW.EventHandling
         /// <param name="asmDoc"></param>
         /// <param name="DestroyType"></param>
         /// <returns></returns>
-        protected internal int OnAssemblyFileSaveAsNotify(AssemblyDoc asmDoc, int DestroyType)
+        protected internal int OnAssemblyDestroyNotify(AssemblyDoc asmDoc, int DestroyType)
         {
             if (IsRegisteredAssemblyDestroyNotify) return AssemblyDestroyNotify(asmDoc, DestroyType); else return (int)Constants.S_OK;
         }
@@ -339,7 +339,7 @@ namespace Pelnelix.Lib.SW.EventHandling
         /// <param name="drwDoc"></param>
         /// <param name="DestroyType"></param>
         /// <returns></returns>
-        protected internal int OnDrawingFileSaveAsNotify(DrawingDoc drwDoc, int DestroyType)
+        protected internal int OnDrawingDestroyNotify(DrawingDoc drwDoc, int DestroyType)
         {
             if (IsRegisteredDrawingDestroyNotify) return DrawingDestroyNotify(drwDoc, DestroyType); else return (int)Constants.S_OK;
         }

@@ -31,7 +31,7 @@ namespace Pelnelix.Lib.SW.EventHandling
             DetachEventHandlers();
 
             // Restituisce il puntatore al PM.
-            return Owner.OnDrawingFileSaveAsNotify(DrwDoc, DestroyType);
+            return Owner.OnDrawingDestroyNotify(DrwDoc, DestroyType);
         }
 
         /// <summary>

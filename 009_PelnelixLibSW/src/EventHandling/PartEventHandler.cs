@@ -31,7 +31,7 @@ namespace Pelnelix.Lib.SW.EventHandling
             DetachEventHandlers();
 
             // Restituisce il puntatore al PM.
-            return Owner.OnPartFileSaveAsNotify(PrtDoc, DestroyType);
+            return Owner.OnPartDestroyNotify(PrtDoc, DestroyType);
         }
 
         /// <summary>
