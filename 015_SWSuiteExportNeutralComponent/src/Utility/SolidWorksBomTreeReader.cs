@@ -369,7 +369,7 @@ namespace SWSuite.ExportNeutralComponent.Utility
           var configurationsDrw = ((string[])drw.GetSheetNames()).ToList();
           string drwActiveCfg = drw.GetActiveSheetName();
 
-          result.Add(new ComponentInfo { Properties = GetAllFilePropertiesWithDocumentManager(drw, null), ConfigurationName = "@", ModelDocType = 3, FullPath = drawing, ActiveConfiguration = drwActiveCfg, AllConfigurationsOrSheets = configurationsDrw });
+          result.Add(new ComponentInfo { Properties = GetAllFilePropertiesWithDocumentManager(drw, null), ConfigurationName = "@", ModelDocType = (int)SwDmDocumentType.swDmDocumentDrawing, FullPath = drawing, ActiveConfiguration = drwActiveCfg, AllConfigurationsOrSheets = configurationsDrw });
           drw.CloseDoc();
         }
       }
