@@ -56,16 +56,15 @@ namespace Pelnelix.Lib.Imaging
         public static void DrawBorder(Bitmap originalImage, int borderSize, Color color)
         {
             //Top and bottom
-            for (int ix = 0; ix <= borderSize - 1; ++ix)
+            for (int iy = 0; iy <= borderSize - 1; ++iy)
             {
-                // Despite the names, iy walks the x axis here and ix the y axis. Each pass paints
-                // one row at the top and its mirror row at the bottom.
-                for (int iy = 0; iy <= originalImage.Width - 1; ++iy)
+                // Each pass paints one row at the top and its mirror row at the bottom.
+                for (int ix = 0; ix <= originalImage.Width - 1; ++ix)
                 {
                     // SetPixel throws on indexed pixel formats and when borderSize exceeds the
                     // image height, since the row index then leaves the bitmap.
-                    originalImage.SetPixel(iy, ix, color);
-                    originalImage.SetPixel(iy, (originalImage.Height - 1) - ix, color);
+                    originalImage.SetPixel(ix, iy, color);
+                    originalImage.SetPixel(ix, (originalImage.Height - 1) - iy, color);
                 }
             }
             //Left and right

@@ -165,9 +165,8 @@ namespace SWSuite.ExportNeutralComponent.ModelView
             }
             else
             {
-                // Despite its name, this flag is true when the name is unique, that is, when no
-                // other profile has the same trimmed name ignoring case.
-                bool duplicateModelTypeName = false;
+                // True when no other profile has the same trimmed name, ignoring case.
+                bool profileNameIsNotDuplicated = false;
 
                 // With no Parent, uniqueness cannot be checked, so an existing duplicate error is
                 // left in place unchanged.
@@ -177,11 +176,11 @@ namespace SWSuite.ExportNeutralComponent.ModelView
                     {
                         // A profile with a null name is skipped; if the query throws, the flag
                         // stays false and the name is reported as a duplicate.
-                        duplicateModelTypeName = Parent.Profiles.Where(x => x != this && x.ProfileName != null && x.ProfileName.Trim().Equals(ProfileName.Trim(), StringComparison.CurrentCultureIgnoreCase)).Count() == 0;
+                        profileNameIsNotDuplicated = Parent.Profiles.Where(x => x != this && x.ProfileName != null && x.ProfileName.Trim().Equals(ProfileName.Trim(), StringComparison.CurrentCultureIgnoreCase)).Count() == 0;
                     }
                     catch { }
 
-                    if (duplicateModelTypeName)
+                    if (profileNameIsNotDuplicated)
                     {
                         if (_Errors.ContainsKey("ProfileName"))
                         {
