@@ -204,9 +204,7 @@ namespace Pelnelix.Lib.Imaging
             // An empty stream leaves the result null rather than an empty array.
             if (_ms.Length > 0)
             {
-                // The minus one plus one cancels out, so the array length equals the stream
-                // length. Example: 5000 bytes give byte[5000].
-                _result = new byte[Convert.ToInt32(_ms.Length - 1) + 1];
+                _result = new byte[_ms.Length];
                 // GetBuffer exposes the internal buffer, which can be longer than the data.
                 // Copying exactly Length bytes drops the unused tail.
                 Buffer.BlockCopy(_ms.GetBuffer(), 0, _result, 0, _result.Length);

@@ -66,8 +66,7 @@ namespace Pelnelix.Lib.Imaging
     		_bit.Save(_ms, ImageFormat.Png);
     		if (_ms.Length > 0)
     		{
-    			// The length is the stream length; the minus one plus one cancels out.
-    			_result = new byte[(int)_ms.Length - 1 + 1];
+    			_result = new byte[_ms.Length];
     			System.Buffer.BlockCopy(_ms.GetBuffer(), 0, _result, 0, _result.Length);
     		}
     		return _result;
