@@ -429,8 +429,8 @@ namespace Pelnelix.Lib.Imaging
             int _x = 0, _y = 0;
             // Integer division puts the odd pixel on the right or bottom. Example: width 101
             // cropped to 50 gives x = 25.
-            _x = Convert.ToInt32((originalImage.Width - s.Width) / 2);
-            _y = Convert.ToInt32((originalImage.Height - s.Height) / 2);
+            _x = (originalImage.Width - s.Width) / 2;
+            _y = (originalImage.Height - s.Height) / 2;
 
             // Keeps the source pixel format, unlike the resize path.
             _result = originalImage.Clone(new Rectangle(_x, _y, s.Width, s.Height), originalImage.PixelFormat);
@@ -545,7 +545,7 @@ namespace Pelnelix.Lib.Imaging
             // The mark is centred at its native size. If it is larger than the image, it gets
             // negative offsets and is clipped.
             _g.DrawImage(mark, new Rectangle(
-            Convert.ToInt32((originalImage.Width - mark.Width) / 2), Convert.ToInt32((originalImage.Height - mark.Height) / 2), mark.Width, mark.Height
+            (originalImage.Width - mark.Width) / 2, (originalImage.Height - mark.Height) / 2, mark.Width, mark.Height
             ), 0, 0, mark.Width, mark.Height, GraphicsUnit.Pixel);
 
             return originalImage;
