@@ -93,13 +93,18 @@ namespace Pelnelix.Lib.Registry
             RegistryKey currentKey = null;
 
             // Only a 64-bit process opens the 64-bit view first; a 32-bit process always uses the
-            // 32-bit view.
+            // 32-bit view. A path missing from the 64-bit view is looked up again in the 32-bit view.
             if (Environment.Is64BitProcess)//cerca prima nel registro a 64 bit e poi su quello a 32
-                currentKey = RegistryKey.OpenBaseKey(hive, RegistryView.Registry64);
+                currentKey = OpenPath(RegistryKey.OpenBaseKey(hive, RegistryView.Registry64), fKey, writeAccess);
 
             if (currentKey == null)
-                currentKey = RegistryKey.OpenBaseKey(hive, RegistryView.Registry32);
+                currentKey = OpenPath(RegistryKey.OpenBaseKey(hive, RegistryView.Registry32), fKey, writeAccess);
 
+            return currentKey;
+        }
+
+        private static RegistryKey OpenPath(RegistryKey currentKey, string fKey, bool writeAccess)
+        {
             if (currentKey != null)
             {
                 // Empty segments are dropped, so doubled or trailing backslashes are ignored and a
@@ -109,17 +114,6 @@ namespace Pelnelix.Lib.Registry
                 {
                     // Each intermediate key is replaced without being closed; writeAccess is
                     // requested on every level, not only the last.
-                    currentKey = currentKey.OpenSubKey(key, writeAccess);
-                    if (currentKey == null)
-                        break;
-                }
-            }
-            // A path missing from the 64-bit view is looked up again in the 32-bit view.
-            if (currentKey == null && Environment.Is64BitProcess)
-            {
-                currentKey = RegistryKey.OpenBaseKey(hive, RegistryView.Registry32);
-                foreach (string key in fKey.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries))
-                {
                     currentKey = currentKey.OpenSubKey(key, writeAccess);
                     if (currentKey == null)
                         break;
