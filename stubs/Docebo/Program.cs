@@ -349,7 +349,7 @@ namespace DoceboStandIn
                     added.Add(pair);
                 }
             }
-            return Data(new JObject
+            var result = new JObject
             {
                 ["success"] = invalidUsers.Count == 0 && invalidBranches.Count == 0,
                 ["successfully_added_to_branch"] = added,
@@ -358,7 +358,13 @@ namespace DoceboStandIn
                 ["invalid_user_ids"] = new JArray(invalidUsers),
                 ["valid_branch_ids"] = new JArray(validBranches),
                 ["invalid_branch_ids"] = new JArray(invalidBranches)
-            });
+            };
+            if (!(bool)result["success"])
+            {
+                result["errorCode"] = 400;
+                result["errorMessage"] = "Unknown users or branches";
+            }
+            return Data(result);
         }
 
         private JToken MoveToBranch(JObject json)

@@ -23,17 +23,13 @@ namespace DoceboApiWrapper.Models
         public ManageUserAddToBranchData data { get; set; }
     }
 
-    /// <summary>
-    /// errorCode and errorMessage are typed bool, so a response carrying text or numbers in those
-    /// keys will not deserialize into them.
-    /// </summary>
     public class ManageUserAddToBranchData
     {
         public bool success { get; set; }
 
-        public bool errorCode { get; set; }
+        public int errorCode { get; set; }
 
-        public bool errorMessage { get; set; }
+        public string errorMessage { get; set; }
 
         public List<ManageUserAddToBranchUsersAndBranches> already_added_to_branch { get; set; }
 

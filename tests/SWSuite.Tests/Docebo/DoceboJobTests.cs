@@ -152,6 +152,9 @@ namespace SWSuite.Tests.Docebo
             Assert.True(added.success);
             Assert.Equal(user, added.successfully_added_to_branch.Single(p => p.branch_id == a).user_id);
             Assert.Contains(user, api.UsersList(new ManageUserIndexRequest { branch_id = a }).data.items.Select(u => u.user_id));
+            var refused = api.UserAddToBranch(user, 999999);
+            Assert.False(refused.success);
+            Assert.Equal("Unknown users or branches", refused.errorMessage);
 
             var moved = api.UserMoveToBranch(user, b);
             Assert.True(moved.success.success);
