@@ -169,6 +169,9 @@ namespace Pelnelix.Lib.Text {
                 case "system.timespan":
                     result = ((TimeSpan)value).ToString("G", culture);
                     break;
+                default:
+                    result = Convert.ToString(value, culture);
+                    break;
             }
             return result;
         }
@@ -178,7 +181,7 @@ namespace Pelnelix.Lib.Text {
             if (cellValue == null) cellValue = string.Empty;
             String result = string.Empty;
             String sValue = cellValue;
-            sValue = sValue.Replace(Environment.NewLine, string.Empty); // Ignore any cr/lf
+            sValue = sValue.Replace("\r", string.Empty).Replace("\n", string.Empty); // Ignore any cr/lf
             bool needDelimiters = false;
             if (sValue.Contains(this.Separator)) needDelimiters = true;
             sValue = sValue.Replace("\"", "\"\"");

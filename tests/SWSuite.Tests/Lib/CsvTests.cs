@@ -53,6 +53,25 @@ namespace SWSuite.Tests.Lib
             Assert.Equal(";1;x", Encoding.UTF8.GetString(ms.ToArray()).TrimEnd());
         }
 
+        public class Visit
+        {
+            [CSVFieldMember(Order = 0)]
+            public int? Floor { get; set; }
+            [CSVFieldMember(Order = 1)]
+            public System.DayOfWeek Day { get; set; }
+            [CSVFieldMember(Order = 2)]
+            public string Note { get; set; }
+        }
+
+        [Fact]
+        public void NullableAndEnumValuesAreWrittenAndLineBreaksAreDroppedFromCells()
+        {
+            var ms = new MemoryStream();
+            var visits = new List<Visit> { new Visit { Floor = 3, Day = System.DayOfWeek.Monday, Note = "lift\rbroken\n" } };
+            new CSVWriter(";", new UTF8Encoding(false)).WriteFile(ms, visits, false);
+            Assert.Equal("3;Monday;\"liftbroken\"" + System.Environment.NewLine, Encoding.UTF8.GetString(ms.ToArray()));
+        }
+
         [Fact]
         public void TabSeparatorSplitsTheLine()
         {
