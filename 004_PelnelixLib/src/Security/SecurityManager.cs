@@ -140,6 +140,7 @@ namespace Pelnelix.Lib.Security
 		public static string NormalizeIV(string iv) 
 		{
 			string retVal = iv;
+			if (retVal.Length == 0) throw new ArgumentException("An empty value cannot be padded.", "iv");
 			while(retVal.Length < 16) 
 			{
 				retVal += retVal;
@@ -155,6 +156,7 @@ namespace Pelnelix.Lib.Security
 		public static string NormalizeKey(string key) 
 		{
 			string retVal = key;
+			if (retVal.Length == 0) throw new ArgumentException("An empty value cannot be padded.", "key");
 			while(retVal.Length < 32) 
 			{
 				retVal += retVal;

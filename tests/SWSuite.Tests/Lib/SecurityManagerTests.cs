@@ -19,5 +19,17 @@ namespace SWSuite.Tests.Lib
             byte[] plain = Encoding.ASCII.GetBytes("hello");
             Assert.Equal(plain, SecurityManager.DecryptByteArray(SecurityManager.EncryptByteArray(plain)));
         }
+
+        [Fact]
+        public void AnEmptyIvOrKeyIsRefusedInsteadOfPadded()
+        {
+            Assert.Equal("abcabcabcabcabca", SecurityManager.NormalizeIV("abc"));
+            var normalizing = System.Threading.Tasks.Task.Run(() =>
+            {
+                Assert.Throws<System.ArgumentException>(() => SecurityManager.NormalizeIV(""));
+                Assert.Throws<System.ArgumentException>(() => SecurityManager.NormalizeKey(""));
+            });
+            Assert.True(normalizing.Wait(5000), "padding an empty value does not end");
+        }
     }
 }
