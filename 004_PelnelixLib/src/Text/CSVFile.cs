@@ -251,8 +251,8 @@ namespace Pelnelix.Lib.Text
 
 
         /// <summary>
-        /// Matches on the property type's full name, so nullable and enum types return null and are
-        /// never set. Empty text for numeric types throws, and the caller catches it.
+        /// Matches on the property type's full name; other types, such as nullable and enum types, go
+        /// through their type converter. Empty text for numeric types throws, and the caller catches it.
         /// </summary>
         private object ConvertWithCorrectType(string valueStr, PropertyInfo propertyInfo, IFormatProvider culture)
         {
@@ -299,6 +299,7 @@ namespace Pelnelix.Lib.Text
                     break;
                 case "system.datetime": val = DateTime.Parse(valueStr, culture); break;
                 case "system.timespan": val = TimeSpan.Parse(valueStr, culture); break;
+                default: val = System.ComponentModel.TypeDescriptor.GetConverter(propertyInfo.PropertyType).ConvertFromString(null, culture as System.Globalization.CultureInfo, valueStr); break;
             }
             return val;
         }

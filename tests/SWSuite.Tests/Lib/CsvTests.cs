@@ -64,12 +64,21 @@ namespace SWSuite.Tests.Lib
         }
 
         [Fact]
-        public void NullableAndEnumValuesAreWrittenAndLineBreaksAreDroppedFromCells()
+        public void NullableAndEnumValuesAreWrittenAndReadBackAndLineBreaksAreDroppedFromCells()
         {
             var ms = new MemoryStream();
             var visits = new List<Visit> { new Visit { Floor = 3, Day = System.DayOfWeek.Monday, Note = "lift\rbroken\n" } };
             new CSVWriter(";", new UTF8Encoding(false)).WriteFile(ms, visits, false);
-            Assert.Equal("3;Monday;\"liftbroken\"" + System.Environment.NewLine, Encoding.UTF8.GetString(ms.ToArray()));
+            string line = Encoding.UTF8.GetString(ms.ToArray());
+            Assert.Equal("3;Monday;\"liftbroken\"" + System.Environment.NewLine, line);
+
+            var reader = new CSVReader(";", Encoding.UTF8);
+            var file = new CSVFile();
+            file.AddSubRow(reader.ParseCSVLine("Floor;Day;Note", 0));
+            file.AddSubRow(reader.ParseCSVLine(line.TrimEnd(), 1));
+            Visit read = file.ToObject<Visit>().Single();
+            Assert.Equal(3, read.Floor);
+            Assert.Equal(System.DayOfWeek.Monday, read.Day);
         }
 
         [Fact]
